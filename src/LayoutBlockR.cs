@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SelroLia.Dialogs
+{
+	/// <summary>
+	/// Opaque 32-byte native layout. Do not shrink it.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	[NativeCppClass]
+	[UnsafeValueType]
+	internal struct LayoutBlockR
+	{
+		private long _storage;
+	}
+}

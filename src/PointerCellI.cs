@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SelroLia.Dialogs
+{
+	/// <summary>
+	/// Opaque 8-byte native cell, one 64-bit field wide.
+	/// </summary>
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct PointerCellI
+	{
+		private long _storage;
+	}
+}

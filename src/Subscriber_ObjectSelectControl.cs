@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SelroLia.Dialogs
+{
+	/// <summary>
+	/// Opaque 8-byte native block. Keep Size at 8 bytes.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[NativeCppClass]
+	internal struct Subscriber_ObjectSelectControl
+	{
+		private long _storage;
+	}
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SelroLia.Dialogs
+{
+	/// <summary>
+	/// Opaque 4-byte native value, exactly one 32-bit field wide.
+	/// </summary>
+	[NativeCppClass]
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct WordHandle
+	{
+		private int _value;
+	}
+}

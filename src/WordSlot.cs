@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SelroLia.Dialogs
+{
+	/// <summary>
+	/// Opaque 4-byte native value, exactly one 32-bit slot.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	[NativeCppClass]
+	internal struct WordSlot
+	{
+		private int _value;
+	}
+}
