@@ -3,9 +3,6 @@ using WinPoint = System.Windows.Point;
 
 namespace SelroLia.Dialogs
 {
-    using SelroLia.Reflection;
-    using SelroLia.Visual;
-    using SelroLia.Reflection.Model;
     using System.Drawing;
 
     /// <summary>

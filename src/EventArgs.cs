@@ -37,6 +37,8 @@ namespace SelroLia.Dialogs
         internal unsafe BoolEventArgs(NativeBoolEvent* e) : base((BaseEvent*)e)
         {
         }
+
+        public unsafe bool Value => Module1.NativeBoolEvent_GetValue((NativeBoolEvent*)_uiEvent);
     }
 
     public class IntEventArgs : BaseEventArgs
@@ -44,6 +46,8 @@ namespace SelroLia.Dialogs
         internal unsafe IntEventArgs(NativeIntEvent* e) : base((BaseEvent*)e)
         {
         }
+
+        public unsafe int Value => Module1.NativeIntEvent_GetValue((NativeIntEvent*)_uiEvent);
     }
 
     public class DoubleEventArgs : BaseEventArgs
@@ -51,6 +55,8 @@ namespace SelroLia.Dialogs
         internal unsafe DoubleEventArgs(NativeDoubleEvent* e) : base((BaseEvent*)e)
         {
         }
+
+        public unsafe double Value => Module1.NativeDoubleEvent_GetValue((NativeDoubleEvent*)_uiEvent);
     }
 
     public class CheckStateEventArgs : BaseEventArgs
@@ -58,6 +64,8 @@ namespace SelroLia.Dialogs
         internal unsafe CheckStateEventArgs(NativeCheckStateEvent* e) : base((BaseEvent*)e)
         {
         }
+
+        public unsafe CheckState CheckState => Module1.ConvertCheckState(Module1.NativeCheckStateEvent_GetValue((NativeCheckStateEvent*)_uiEvent));
     }
 
 
@@ -116,5 +124,8 @@ namespace SelroLia.Dialogs
         {
             return (ControlContextMenuClickedEvent*)_uiEvent;
         }
+
+        /// <summary>The menu item the user clicked.</summary>
+        public unsafe MenuItemBase MenuItem => Menu.ItemFromNative(Module1.ControlContextMenuClickedEvent_GetItem(UiEvent()));
     }
 }

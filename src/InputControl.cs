@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
@@ -105,6 +106,7 @@ namespace SelroLia.Dialogs
         /// </summary>
         public int SelectionStart
         {
+            get { unsafe { return KeepAliveAndReturnInt(Module1.InputControl_GetSelectionStart((NativeApi.InputControlBase*)GetUiObject())); } }
             set
             {
                 unsafe
@@ -117,6 +119,7 @@ namespace SelroLia.Dialogs
 
         public int SelectionLength
         {
+            get { unsafe { return KeepAliveAndReturnInt(Module1.InputControl_GetSelectionLength((NativeApi.InputControlBase*)GetUiObject())); } }
             set
             {
                 unsafe

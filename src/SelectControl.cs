@@ -66,6 +66,7 @@ namespace SelroLia.Dialogs
 		}
 		public int SelectedIndex
 		{
+			get { unsafe { return KeepAliveAndReturnInt(Module1.SelectControlGetSelectedIndex((NativeApi.SelectControl*)GetUiObject())); } }
 			set
 			{
 				unsafe

@@ -133,5 +133,45 @@ namespace SelroLia.Dialogs
 		/// Items has no setter, so callers change the menu through the list it returns.
 		/// </summary>
 		public IList<MenuItemBase> Items => _items;
+
+		/// <summary>
+		/// Copies a native menu: its text and its items in order; a native submenu becomes a Menu and
+		/// a separator a plain MenuItemBase. A null menu gives null.
+		/// </summary>
+		internal static unsafe Menu FromNative(NativeApi.Menu* menu)
+		{
+			if (menu == null)
+			{
+				return null;
+			}
+			var result = new Menu { text = Module1.ReadNativeString(Module1.Menu_GetText(menu), true), _items = new List<MenuItemBase>() };
+			int count = Module1.Menu_GetItemCount(menu);
+			for (int i = 0; i < count; i++)
+			{
+				result._items.Add(ItemFromNative(Module1.Menu_GetItem(menu, i)));
+			}
+			return result;
+		}
+
+		internal static unsafe MenuItemBase ItemFromNative(NativeApi.MenuItemBase* item)
+		{
+			switch (Module1.MenuItemBase_GetKind(item))
+			{
+				case "Menu":
+					return FromNative((NativeApi.Menu*)item);
+				case "MenuItem":
+					var menuItem = (NativeApi.MenuItem*)item;
+					return new MenuItem
+					{
+						Id = Module1.MenuItem_GetId(menuItem),
+						Text = Module1.ReadNativeString(Module1.MenuItem_GetText(menuItem), true),
+						HintText = Module1.ReadNativeString(Module1.MenuItem_GetHintText(menuItem), true),
+						SystemCommandId = Module1.ReadNativeString(Module1.MenuItem_GetSystemCommandId(menuItem), true),
+						Flags = (MenuItemFlags)Module1.MenuItem_GetFlags(menuItem)
+					};
+				default:
+					return new MenuItemBase();
+			}
+		}
 	}
 }

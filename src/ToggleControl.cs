@@ -55,6 +55,7 @@ namespace SelroLia.Dialogs
 		}
 		public CheckState CheckState
 		{
+			get { unsafe { return KeepAliveAndReturnCheckState(Module1.ConvertCheckState(Module1.ToggleControlGetCheckState(UiControl()))); } }
 			set
 			{
 				unsafe

@@ -1,0 +1,8 @@
+namespace SelroLia.Dialogs
+{
+	public enum WrapPanelControlOrientation : int
+	{
+		Horizontal,
+		Vertical
+	}
+}

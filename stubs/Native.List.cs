@@ -1,0 +1,65 @@
+// Stand-in of the CAD host's native UI toolkit (List natives): not the host, only enough of it for this library's jobs to run.
+using System;
+using System.Collections.Generic;
+
+internal partial class Module1
+{
+    internal static extern unsafe bool BaseControl_GetEnabled(NativeApi.BaseControl* p0);
+    internal static extern unsafe void BaseControl_SetEnabled(NativeApi.BaseControl* p0, bool p1);
+    internal static extern unsafe void BaseControl_SetVisible(NativeApi.BaseControl* p0, bool p1);
+    internal static extern unsafe void ButtonControl_SetAppearPressed(NativeApi.ButtonControl* p0, bool p1);
+    internal static extern unsafe bool ListControl_AddSelectedRow(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe bool ListControl_BeginCellEditing(NativeApi.ListControl* p0, int p1, int p2);
+    internal static extern unsafe void ListControl_ClearSelection(NativeApi.ListControl* p0);
+    internal static extern unsafe void ListControl_CollapseAll(NativeApi.ListControl* p0);
+    internal static extern unsafe bool ListControl_EndCellEditing(NativeApi.ListControl* p0);
+    internal static extern unsafe void ListControl_ExpandAll(NativeApi.ListControl* p0);
+    internal static extern unsafe void ListControl_ExpandAllTheWayTo(NativeApi.ListControl* p0, long p1);
+    internal static extern unsafe void ListControl_ExpandAllTheWayTo(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe NativeApi.BaseControl* ListControl_GetButton(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe int ListControl_GetButtonCount(NativeApi.ListControl* p0);
+    internal static extern unsafe int ListControl_GetRowById(NativeApi.ListControl* p0, long p1);
+    internal static extern unsafe int ListControl_GetSelectedRow(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe bool ListControl_IsExpanded(NativeApi.ListControl* p0, long p1);
+    internal static extern unsafe bool ListControl_IsExpanded(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe bool ListControl_IsInChangesScope(NativeApi.ListControl* p0);
+    internal static extern unsafe bool ListControl_IsRowSelected(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe void ListControl_RemoveButton(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe bool ListControl_RemoveSelectedRow(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe void ListControl_SetColumnsHeaderVisible(NativeApi.ListControl* p0, bool p1);
+    internal static extern unsafe void ListControl_SetEditMode(NativeApi.ListControl* p0, NativeApi.ListControlEditMode p1);
+    internal static extern unsafe void ListControl_SetExpanded(NativeApi.ListControl* p0, long p1, bool p2);
+    internal static extern unsafe void ListControl_SetExpanded(NativeApi.ListControl* p0, int p1, bool p2);
+    internal static extern unsafe void ListControl_SetGridLinesVisibility(NativeApi.ListControl* p0, NativeApi.GridLinesVisibility p1);
+    internal static extern unsafe void ListControl_SetHierarchyOn(NativeApi.ListControl* p0, bool p1);
+    internal static extern unsafe void ListControl_SetIdMappingOn(NativeApi.ListControl* p0, bool p1);
+    internal static extern unsafe void ListControl_SetSelectedRow(NativeApi.ListControl* p0, int p1);
+    internal static extern unsafe void ListControl_SetSelectionMode(NativeApi.ListControl* p0, NativeApi.ListControlSelectionMode p1);
+    internal static extern unsafe void ListControl_SetStretchHeight(NativeApi.ListControl* p0, bool p1);
+    internal static extern unsafe NativeApi.ListItemAlignment SimpleListControl_GetAlignment(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe NativeApi.CheckState SimpleListControl_GetCheckState(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe bool SimpleListControl_GetColorOn(NativeApi.SimpleListControl* p0);
+    internal static extern unsafe int SimpleListControl_GetColumnCount(NativeApi.SimpleListControl* p0);
+    internal static extern unsafe NativeApi.ListItemAlignment SimpleListControl_GetDefaultAlignment(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe bool SimpleListControl_GetDefaultButtonHandlersOn(NativeApi.SimpleListControl* p0);
+    internal static extern unsafe int SimpleListControl_GetParentRow(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe int SimpleListControl_GetRowCount(NativeApi.SimpleListControl* p0);
+    internal static extern unsafe long SimpleListControl_GetRowId(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe double SimpleListControl_GetWidthCoefficient(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe bool SimpleListControl_HasAlignment(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe bool SimpleListControl_HasCheckState(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe bool SimpleListControl_HasDefaultAlignment(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe void SimpleListControl_InsertRows(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe bool SimpleListControl_IsColumnTree(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe void SimpleListControl_RemoveAll(NativeApi.SimpleListControl* p0);
+    internal static extern unsafe void SimpleListControl_RemoveRows(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe void SimpleListControl_SetColorOn(NativeApi.SimpleListControl* p0, bool p1);
+    internal static extern unsafe void SimpleListControl_SetColumnCount(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe void SimpleListControl_SetColumnTree(NativeApi.SimpleListControl* p0, int p1, bool p2);
+    internal static extern unsafe void SimpleListControl_SetDefaultButtonHandlersOn(NativeApi.SimpleListControl* p0, bool p1);
+    internal static extern unsafe void SimpleListControl_SetParentRow(NativeApi.SimpleListControl* p0, int p1, int p2);
+    internal static extern unsafe void SimpleListControl_SetParentRowId(NativeApi.SimpleListControl* p0, int p1, long p2);
+    internal static extern unsafe void SimpleListControl_SetRowCount(NativeApi.SimpleListControl* p0, int p1);
+    internal static extern unsafe void SimpleListControl_SetRowId(NativeApi.SimpleListControl* p0, int p1, long p2);
+    internal static extern unsafe void SimpleListControl_SetWidthCoefficient(NativeApi.SimpleListControl* p0, int p1, double p2);
+}
