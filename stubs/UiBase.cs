@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using HostStandIn;
 
-internal static unsafe class UiBase
+internal static unsafe partial class UiBase
 {
     private static NativeObject O(NativeApi.BaseControl* c) => Toolkit.Of(c);
 
