@@ -6,7 +6,8 @@ namespace SelroLia.Dialogs
 	/// <summary>
 	/// Auto is 11, which is Enabled|BeginEditOnSingleClick|EndEditOnSelectionChange. AutoNoCheck is
 	/// 43, which adds IgnoreCellEditableState. AutoDoubleClick is 13, which is
-	/// Enabled|BeginEditOnDoubleClick|EndEditOnSelectionChange.
+	/// Enabled|BeginEditOnDoubleClick|EndEditOnSelectionChange; AutoDoubleClickNoCheck is 45, which adds
+	/// IgnoreCellEditableState.
 	/// </summary>
 	[Flags]
 	public enum ListControlEditMode : sbyte
@@ -21,6 +22,6 @@ namespace SelroLia.Dialogs
 		Auto = 11,
 		AutoNoCheck = 43,
 		AutoDoubleClick = 13,
-		AutoDoubleClickNoCheck = 43
+		AutoDoubleClickNoCheck = 45
 	}
 }
