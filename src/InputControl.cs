@@ -1168,7 +1168,7 @@ namespace SelroLia.Dialogs
         unsafe internal NativeApi.ColorSelectControl* UiControl() => (NativeApi.ColorSelectControl*)(GetUiObject());
     }
 
-    public class PathControl : CompoundStringControl
+    public partial class PathControl : CompoundStringControl
     {
         EventStorage<BaseEventArgs> _esFullPathChanged;
 

@@ -165,7 +165,7 @@ namespace SelroLia.Dialogs
 		{
 			// The removed item is detached so that later setters on it do not change a different
 			// native item at the same index.
-			if (_underlyingItems != null)
+			if (_underlyingItems != null && !_blockNotifications)
 			{
 				SelectControlItem item = _underlyingItems[pos];
 				if (item != null)
@@ -176,9 +176,8 @@ namespace SelroLia.Dialogs
 		}
 
 		/// <summary>
-		/// The cache entry is removed before the native call. The native removal callback then
-		/// drops the next entry only if it still runs afterwards, so the order matters to keep the
-		/// list aligned.
+		/// The cache entry is removed before the native call, and the native removal callback is
+		/// blocked so that it does not drop the next entry too.
 		/// </summary>
 		internal unsafe void RemoveItem(int pos)
 		{
@@ -188,7 +187,7 @@ namespace SelroLia.Dialogs
 				item._parent = null;
 				_underlyingItems.RemoveAt(pos);
 			}
-			Module1.SelectControlRemoveItem(UiControl(), pos);
+			WriteBlocked(() => Module1.SelectControlRemoveItem(UiControl(), pos));
 			GC.KeepAlive(this);
 		}
 
@@ -213,6 +212,7 @@ namespace SelroLia.Dialogs
 			if (item == null)
 			{
 				item = new SelectControlItem();
+				item._parent = this;
 				item._id = GetItemId(pos, false);
 				item._text = GetItemText(pos, false);
 				item._hintText = GetItemHintText(pos, false);
