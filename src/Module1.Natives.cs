@@ -71,7 +71,6 @@ internal partial class Module1
     internal static extern unsafe object dxr();
     internal static extern unsafe void dxs();
     internal static extern unsafe void eba(ulong p0);
-    internal static extern unsafe int edu(NativeApi.BaseControl* p0);
     internal static extern unsafe void EmplaceObjectHandleA(std.ObjectHandle* p0, std.ArgHandleA p1, int* p2);
     internal static extern unsafe void EmplaceObjectHandleB(std.ObjectHandle* p0, std.ArgHandleB p1, NativeApi.Image.InternalDataResourceIcon* p2);
     internal static extern unsafe void EmplaceObjectHandleC(std.ObjectHandle* p0, std.ArgHandleC p1, std.PointerHolderE* p2);

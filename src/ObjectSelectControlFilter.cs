@@ -12,6 +12,16 @@ namespace SelroLia.Dialogs
     public abstract class ObjectSelectControlFilter : UiObject
     {
         /// <summary>
+        /// Creates the native filter that asks this object through the glue.
+        /// </summary>
+        protected ObjectSelectControlFilter() : this("ApiObjectSelectControlFilter") { }
+
+        internal unsafe ObjectSelectControlFilter(string nativeKind)
+        {
+            InitUiObject(Module1.ApiObject_Create(nativeKind));
+        }
+
+        /// <summary>
         /// Resets internal state to user's request.
         /// </summary>
         /// <param name="userText">The input by user.</param>
@@ -55,6 +65,13 @@ namespace SelroLia.Dialogs
     /// </summary>
     public abstract class ObjectSelectControlFilterSimple : ObjectSelectControlFilter
     {
+        /// <summary>
+        /// Creates the toolkit's simple filter base, which keeps the user's text.
+        /// </summary>
+        protected ObjectSelectControlFilterSimple() : base("ApiObjectSelectControlFilterBase") { }
+
+        internal ObjectSelectControlFilterSimple(string nativeKind) : base(nativeKind) { }
+
         /// <summary>
         /// The text is read from the native filter on every access, so it reflects the latest user
         /// input rather than a cached copy.

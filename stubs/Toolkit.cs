@@ -78,7 +78,7 @@ namespace HostStandIn
             get { lock (_table) return _table.Count; }
         }
 
-        internal static IntPtr Create(string kind, int size = 64)
+        internal static IntPtr Create(string kind, int size = 128)
         {
             IntPtr p = Marshal.AllocHGlobal(size);
             for (int i = 0; i < size; i++)
