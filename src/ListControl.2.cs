@@ -1,92 +1,519 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.InteropServices;
 
 namespace SelroLia.Dialogs
 {
-    // TODO(skeleton): list-controls area; every body here is a placeholder to be written for real.
     public partial class ListControl
     {
         private SelectedRowCollection _selectedRows;
         private ListControlButtonCollection _buttons;
         private ListControlEditorCollection _editors;
 
-        public ListControl(string id) { throw new NotImplementedException(); }
-        internal string GetButtonId(int pos, bool allowCached) { throw new NotImplementedException(); }
-        internal string GetButtonToolTip(int pos, bool allowCached) { throw new NotImplementedException(); }
-        internal bool GetButtonVisible(int pos, bool allowCached) { throw new NotImplementedException(); }
-        internal bool GetButtonAppearPressed(int pos, bool allowCached) { throw new NotImplementedException(); }
-        internal void SubscribeButtonClick(ToolButton button, int pos) { throw new NotImplementedException(); }
-        internal void SubscribeBase() { throw new NotImplementedException(); }
-        internal void SubscribeButton(int pos) { throw new NotImplementedException(); }
-        void IToolButtonHost.ReloadToolButtonTranslation(int pos) { throw new NotImplementedException(); }
-        void IToolButtonHost.SetToolButtonId(int pos, string id) { throw new NotImplementedException(); }
-        void IToolButtonHost.SetToolButtonToolTip(int pos, string toolTip) { throw new NotImplementedException(); }
-        void IToolButtonHost.SetToolButtonIcon(int pos, Icon icon) { throw new NotImplementedException(); }
-        int ISelectedRowHost.GetSelectedRowCount() { throw new NotImplementedException(); }
-        int ISelectedRowHost.GetSelectedRowAt(int pos) { throw new NotImplementedException(); }
-        void ISelectedRowHost.ReplaceSelectedRows(IList<int> newSelectedRows) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Создаёт новый экземпляр класса <see cref="ListControl"/>.
+        /// </summary>
+        /// <param name="id">Идентификатор списка или <c>null</c>.</param>
+        public ListControl(string id)
+            : this(id, "ListControl")
+        {
+        }
+
+        /// <summary>
+        /// Creates the native list of the given toolkit type; SimpleListControl passes its own.
+        /// </summary>
+        internal ListControl(string id, string nativeType)
+        {
+            CreateUiControl(nativeType, id);
+        }
+
+        /// <summary>
+        /// Возвращает или устанавливает модель данных, строки которой показывает список.
+        /// </summary>
+        /// <remarks>
+        /// A list given no caller's model shows the model it owns natively, returned here as a
+        /// ListControlModelNative.
+        /// </remarks>
+        public unsafe ListControlModel Model
+        {
+            get
+            {
+                if (_model == null)
+                    _model = new ListControlModelNative(Module1.ListControl_GetModel(UiControl()));
+                return KeepAliveAndReturnListControlModel(_model);
+            }
+            set
+            {
+                Module1.ListControl_SetModel(UiControl(), value == null ? null : value.UiModel());
+                _model = value;
+                KeepAlive();
+                GC.KeepAlive(value);
+            }
+        }
+
+        public unsafe event EventHandler<ListControlSelectionChangedEventArgs> SelectionChanged
+        {
+            add { AddEventHandler(ref _esSelectionChanged, value, "SelectionChanged", e => new ListControlSelectionChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseSelectionChangedStorage((PointerCellAN*)c)); }
+            remove { RemoveEventHandler(ref _esSelectionChanged, value); }
+        }
+
+        public unsafe event EventHandler<ListControlHighlightEventArgs> ItemHighlighted
+        {
+            add { AddEventHandler(ref _esItemHighlighted, value, "ItemHighlighted", e => new ListControlHighlightEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseHighlightStorage((PointerCellAK*)c)); }
+            remove { RemoveEventHandler(ref _esItemHighlighted, value); }
+        }
+
+        public unsafe event EventHandler<ListControlItemExpandChangedEventArgs> ItemExpandChanged
+        {
+            add { AddEventHandler(ref _esItemExpandChanged, value, "ItemExpandChanged", e => new ListControlItemExpandChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseItemExpandStorage((PointerCellAM*)c)); }
+            remove { RemoveEventHandler(ref _esItemExpandChanged, value); }
+        }
+
+        public unsafe event EventHandler<ListControlIconClickedEventArgs> IconClicked
+        {
+            add { AddEventHandler(ref _esIconClicked, value, "IconClicked", e => new ListControlIconClickedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseIconClickStorage((PointerCellAL*)c)); }
+            remove { RemoveEventHandler(ref _esIconClicked, value); }
+        }
+
+        public unsafe event EventHandler<ListControlContextMenuOpeningEventArgs> ContextMenuOpening
+        {
+            add { AddEventHandler(ref _esContextMenuOpening, value, "ContextMenuOpening", e => new ListControlContextMenuOpeningEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseContextMenuOpenStorage((PointerCellAJ*)c)); }
+            remove { RemoveEventHandler(ref _esContextMenuOpening, value); }
+        }
+
+        /// <summary>
+        /// Hides BaseControl.ContextMenuClicked with args that also tell the row the menu was opened on.
+        /// </summary>
+        public new unsafe event EventHandler<ListControlContextMenuClickedEventArgs> ContextMenuClicked
+        {
+            add { AddEventHandler(ref _esContextMenuClicked, value, "ContextMenuClicked", e => new ListControlContextMenuClickedEventArgs((NativeApi.ControlContextMenuClickedEvent*)e), c => Module1.ReleaseContextMenuClickStorage((PointerCellAI*)c)); }
+            remove { RemoveEventHandler(ref _esContextMenuClicked, value); }
+        }
+
+        public unsafe event EventHandler<ListControlCellEditEventArgs> CellEditBegin
+        {
+            add { AddEventHandler(ref _esCellEditBegin, value, "CellEditBegin", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((PointerCellAH*)c)); }
+            remove { RemoveEventHandler(ref _esCellEditBegin, value); }
+        }
+
+        public unsafe event EventHandler<ListControlCellEditEventArgs> CellEditEnd
+        {
+            add { AddEventHandler(ref _esCellEditEnd, value, "CellEditEnd", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((PointerCellAH*)c)); }
+            remove { RemoveEventHandler(ref _esCellEditEnd, value); }
+        }
+
+        /// <summary>
+        /// The cached wrapper of the button at pos when allowCached is set and one was built, else null.
+        /// </summary>
+        private ListControlButton CachedButton(int pos, bool allowCached)
+        {
+            return allowCached && _underlyingButtons != null ? _underlyingButtons[pos] : null;
+        }
+
+        internal unsafe string GetButtonId(int pos, bool allowCached)
+        {
+            ListControlButton cached = CachedButton(pos, allowCached);
+            return cached != null ? cached._id : KeepAliveAndReturnString(UiBase.BaseControl_GetId(Module1.ListControl_GetButton(UiControl(), pos)));
+        }
+
+        internal unsafe string GetButtonToolTip(int pos, bool allowCached)
+        {
+            ListControlButton cached = CachedButton(pos, allowCached);
+            return cached != null ? cached._tooltip : KeepAliveAndReturnString(Module1.ListControl_GetButtonToolTip(UiControl(), pos));
+        }
+
+        internal unsafe bool GetButtonVisible(int pos, bool allowCached)
+        {
+            ListControlButton cached = CachedButton(pos, allowCached);
+            return cached != null ? cached._visible : KeepAliveAndReturnBool(Module1.ListControl_GetButtonVisible(UiControl(), pos));
+        }
+
+        internal unsafe bool GetButtonAppearPressed(int pos, bool allowCached)
+        {
+            ListControlButton cached = CachedButton(pos, allowCached);
+            return cached != null ? cached._appearPressed : KeepAliveAndReturnBool(Module1.ListControl_GetButtonAppearPressed(UiControl(), pos));
+        }
+
+        /// <summary>
+        /// Registers once per attached button for the native button's Clicked event, which then
+        /// runs the button's Click handlers. pos -1 means: look the button up.
+        /// </summary>
+        internal unsafe void SubscribeButtonClick(ToolButton button, int pos)
+        {
+            ListControlButton listButton = button as ListControlButton;
+            if (pos < 0)
+                pos = GetIndexOfButton(button);
+            if (listButton == null || pos < 0 || listButton._esClick != null)
+                return;
+            EventStorage<BaseEventArgs> storage = new EventStorage<BaseEventArgs>();
+            storage.control = this;
+            storage.handler = (sender, e) => listButton.OnClick();
+            listButton._esClick = storage;
+            IntPtr cell = GCHandle.ToIntPtr(GCHandle.Alloc(storage));
+            storage.nativeHandlerId = UiBase.BaseControl_AddEventHandler(Module1.ListControl_GetButton(UiControl(), pos), "Clicked", cell,
+                (c, e) =>
+                {
+                    EventStorage<BaseEventArgs> s = (EventStorage<BaseEventArgs>)GCHandle.FromIntPtr(c).Target;
+                    if (s != null && s.handler != null)
+                        s.handler(s.control, new BaseEventArgs((NativeApi.BaseEvent*)e));
+                },
+                c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c));
+            KeepAlive();
+        }
+
+        /// <summary>
+        /// Lets the host's change notices of the button at pos reach UpdateButtonFromNative.
+        /// </summary>
+        internal unsafe void SubscribeButton(int pos)
+        {
+            Module1.ListControl_SubscribeButton(UiControl(), pos);
+            KeepAlive();
+        }
+
+        /// <summary>
+        /// Adds the button natively at pos and caches this very wrapper there, so Buttons hands it
+        /// back. A standard button takes the toolkit's id and tooltip; any other pushes its own state.
+        /// </summary>
+        internal unsafe void InsertButton(int pos, ListControlButton button)
+        {
+            if (button._parent != null)
+                throw new InvalidOperationException();
+            EnsureUnderlyingButtons();
+            if (button._standard.HasValue)
+            {
+                int standard = (int)button._standard.Value;
+                Module1.ListControl_InsertStandardButton(UiControl(), pos, Module1.ResolveButtonFromState0((WordToken*)&standard));
+            }
+            else
+            {
+                Module1.ListControl_InsertButton(UiControl(), pos, button._id);
+                Module1.ListControl_SetButtonToolTip(UiControl(), pos, button._tooltip);
+            }
+            KeepAlive();
+            _underlyingButtons.Insert(pos, button);
+            button._parent = this;
+            button._id = GetButtonId(pos, false);
+            button._tooltip = GetButtonToolTip(pos, false);
+            SubscribeButton(pos);
+            SetButtonVisible(pos, button._visible);
+            SetButtonEnabled(pos, button._enabled);
+            SetButtonAppearPressed(pos, button._appearPressed);
+            if (button._icon != null)
+                ((IToolButtonHost)this).SetToolButtonIcon(pos, button._icon);
+            if (button.HasClickHandlers)
+                SubscribeButtonClick(button, pos);
+        }
+
+        /// <summary>
+        /// Removes the native button at pos; its wrapper leaves the cache and keeps its state detached.
+        /// </summary>
+        internal void RemoveButtonAt(int pos)
+        {
+            EnsureUnderlyingButtons();
+            ListControlButton button = _underlyingButtons[pos];
+            RemoveButton(pos);
+            _underlyingButtons.RemoveAt(pos);
+            if (button != null)
+            {
+                button._parent = null;
+                button._esClick = null;
+            }
+        }
+
+        unsafe void IToolButtonHost.ReloadToolButtonTranslation(int pos)
+        {
+            Module1.ListControl_ReloadButtonTranslation(UiControl(), pos);
+            KeepAlive();
+        }
+
+        unsafe void IToolButtonHost.SetToolButtonId(int pos, string id)
+        {
+            Module1.ListControl_SetButtonId(UiControl(), pos, id);
+            KeepAlive();
+            ListControlButton cached = CachedButton(pos, true);
+            if (cached != null)
+                cached._id = id;
+        }
+
+        unsafe void IToolButtonHost.SetToolButtonToolTip(int pos, string toolTip)
+        {
+            Module1.ListControl_SetButtonToolTip(UiControl(), pos, toolTip);
+            KeepAlive();
+            ListControlButton cached = CachedButton(pos, true);
+            if (cached != null)
+                cached._tooltip = toolTip;
+        }
+
+        /// <summary>
+        /// An Icon carries no image data of its own: the host only learns whether the button shows one.
+        /// </summary>
+        unsafe void IToolButtonHost.SetToolButtonIcon(int pos, Icon icon)
+        {
+            Module1.ListControl_SetButtonIcon(UiControl(), pos, icon != null);
+            KeepAlive();
+            ListControlButton cached = CachedButton(pos, true);
+            if (cached != null)
+                cached._icon = icon;
+        }
+
+        unsafe int ISelectedRowHost.GetSelectedRowCount()
+        {
+            return KeepAliveAndReturnInt(Module1.ListControl_GetSelectedRowCount(UiControl()));
+        }
+
+        unsafe int ISelectedRowHost.GetSelectedRowAt(int pos)
+        {
+            return KeepAliveAndReturnInt(Module1.ListControl_GetSelectedRowAt(UiControl(), pos));
+        }
+
+        void ISelectedRowHost.ReplaceSelectedRows(IList<int> newSelectedRows)
+        {
+            ClearSelection();
+            foreach (int row in newSelectedRows)
+                AddSelectedRow(row);
+        }
     }
 
+    /// <summary>
+    /// Кнопка списка.
+    /// </summary>
     public class ListControlButton : ToolButton
     {
+        internal ListControlStandardButton? _standard;
+        /// <summary>
+        /// The click registration on the native button while attached, null otherwise.
+        /// </summary>
+        internal EventStorage<BaseEventArgs> _esClick;
+
+        public ListControlButton()
+        {
+        }
+
+        public ListControlButton(string id)
+        {
+            _id = id;
+        }
+
+        /// <summary>
+        /// A standard button: the toolkit gives its id and tooltip once it is added to a list.
+        /// </summary>
+        public ListControlButton(ListControlStandardButton button)
+        {
+            _standard = button;
+        }
     }
 
+    /// <summary>
+    /// A live view of a list a control keeps natively: every call goes to the control.
+    /// </summary>
+    internal sealed class HostList<T> : IList<T>
+    {
+        private readonly Func<int> _count;
+        private readonly Func<int, T> _get;
+        private readonly Action<int, T> _insert;
+        private readonly Action<int, T> _set;
+        private readonly Action<int> _removeAt;
+        private readonly Action _clear;
+
+        internal HostList(Func<int> count, Func<int, T> get, Action<int, T> insert, Action<int, T> set, Action<int> removeAt, Action clear)
+        {
+            _count = count;
+            _get = get;
+            _insert = insert;
+            _set = set;
+            _removeAt = removeAt;
+            _clear = clear;
+        }
+
+        public T this[int index] { get { return _get(index); } set { _set(index, value); } }
+        public int Count => _count();
+        public bool IsReadOnly => false;
+        public void Add(T item) => _insert(Count, item);
+        public void Clear() => _clear();
+        public bool Contains(T item) => IndexOf(item) >= 0;
+        public void Insert(int index, T item) => _insert(index, item);
+        public void RemoveAt(int index) => _removeAt(index);
+
+        public void CopyTo(T[] array, int arrayIndex)
+        {
+            foreach (T item in this)
+                array[arrayIndex++] = item;
+        }
+
+        public int IndexOf(T item)
+        {
+            for (int i = 0; i < Count; i++)
+            {
+                if (EqualityComparer<T>.Default.Equals(_get(i), item))
+                    return i;
+            }
+            return -1;
+        }
+
+        public bool Remove(T item)
+        {
+            int index = IndexOf(item);
+            if (index >= 0)
+                _removeAt(index);
+            return index >= 0;
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+                yield return _get(i);
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    /// <summary>
+    /// Коллекция кнопок списка.
+    /// </summary>
     public class ListControlButtonCollection : Collection<ListControlButton>
     {
-        internal ListControlButtonCollection(ListControl control) { throw new NotImplementedException(); }
+        internal ListControlButtonCollection(ListControl control)
+            : base(new HostList<ListControlButton>(control.GetButtonCount, control.GetButton, control.InsertButton,
+                (pos, button) => { control.RemoveButtonAt(pos); control.InsertButton(pos, button); },
+                control.RemoveButtonAt,
+                () => { for (int pos = control.GetButtonCount() - 1; pos >= 0; pos--) control.RemoveButtonAt(pos); }))
+        {
+        }
+
+        /// <summary>
+        /// Возвращает кнопку с указанным идентификатором или <c>null</c>, если такой нет.
+        /// </summary>
+        public ListControlButton this[string id] => this.FirstOrDefault(button => button.Id == id);
     }
 
+    /// <summary>
+    /// Коллекция редакторов ячеек списка. While it holds none the toolkit's own editors are used.
+    /// </summary>
     public class ListControlEditorCollection
     {
-        internal ListControlEditorCollection(ListControl control) { throw new NotImplementedException(); }
+        private readonly ListControl _control;
+
+        internal ListControlEditorCollection(ListControl control)
+        {
+            _control = control;
+        }
     }
 
+    /// <summary>
+    /// Коллекция выделенных строк списка, in row order; it reads and changes the native selection.
+    /// </summary>
     public class SelectedRowCollection : Collection<int>
     {
-        internal SelectedRowCollection(ListControl control) { throw new NotImplementedException(); }
+        internal SelectedRowCollection(ListControl control)
+            : base(Rows(control))
+        {
+        }
+
+        private static IList<int> Rows(ISelectedRowHost host)
+        {
+            return new HostList<int>(host.GetSelectedRowCount, host.GetSelectedRowAt,
+                (pos, row) => host.AddSelectedRow(row),
+                (pos, row) =>
+                {
+                    List<int> rows = Enumerable.Range(0, host.GetSelectedRowCount()).Select(host.GetSelectedRowAt).ToList();
+                    rows[pos] = row;
+                    host.ReplaceSelectedRows(rows);
+                },
+                pos => host.RemoveSelectedRow(host.GetSelectedRowAt(pos)),
+                host.ClearSelection);
+        }
     }
 
-    public abstract class ListControlModel : UiObject
+    public class ListControlSelectionChangedEventArgs : BaseEventArgs
     {
-        public virtual int RowCount { get { throw new NotImplementedException(); } }
-        public virtual int ColumnCount { get { throw new NotImplementedException(); } }
-        internal unsafe void RaiseColumnsInserted(int a, int b) { throw new NotImplementedException(); }
-        internal unsafe void RaiseColumnsRemoved(int a, int b) { throw new NotImplementedException(); }
-        internal unsafe void RaiseDataChanged(int a, int b, int c, int d, NativeApi.ListItemRole* roles, int n) { throw new NotImplementedException(); }
-        internal unsafe void RaiseDataReset() { throw new NotImplementedException(); }
-        internal unsafe void RaiseHeaderChanged(int a, int b, NativeApi.ListItemRole* roles, int n) { throw new NotImplementedException(); }
-        internal unsafe void RaiseRowDataChanged(int a, int b, NativeApi.ListItemRole* roles, int n) { throw new NotImplementedException(); }
-        internal unsafe void RaiseRowsInserted(int a, int b) { throw new NotImplementedException(); }
-        internal unsafe void RaiseRowsRemoved(int a, int b) { throw new NotImplementedException(); }
-        public virtual bool TryChangeData(int row, int column, ListItemRole role, object value) { throw new NotImplementedException(); }
-        public virtual bool TryChangeRowData(int row, ListItemRole role, object value) { throw new NotImplementedException(); }
+        internal unsafe ListControlSelectionChangedEventArgs(NativeApi.BaseEvent* e) : base(e) { }
     }
 
-    public class ListControlSelectionChangedEventArgs : BaseEventArgs { internal unsafe ListControlSelectionChangedEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
-    public class ListControlHighlightEventArgs : BaseEventArgs { internal unsafe ListControlHighlightEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
-    public class ListControlItemExpandChangedEventArgs : BaseEventArgs { internal unsafe ListControlItemExpandChangedEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
-    public class ListControlIconClickedEventArgs : BaseEventArgs { internal unsafe ListControlIconClickedEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
-    public class ListControlContextMenuOpeningEventArgs : BaseEventArgs { internal unsafe ListControlContextMenuOpeningEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
-    public class ListControlContextMenuClickedEventArgs : ContextMenuClickedEventArgs { internal unsafe ListControlContextMenuClickedEventArgs(NativeApi.ControlContextMenuClickedEvent* e) : base(e) { } }
-    public class ListControlCellEditEventArgs : BaseEventArgs { internal unsafe ListControlCellEditEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
+    public class ListControlHighlightEventArgs : BaseEventArgs
+    {
+        internal unsafe ListControlHighlightEventArgs(NativeApi.BaseEvent* e) : base(e) { }
+
+        /// <summary>The highlighted row, -1 when the pointer left the rows.</summary>
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+    }
+
+    public class ListControlItemExpandChangedEventArgs : BaseEventArgs
+    {
+        internal unsafe ListControlItemExpandChangedEventArgs(NativeApi.BaseEvent* e) : base(e) { }
+
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+
+        public unsafe bool IsExpanded => Module1.NativeBoolEvent_GetValue((NativeApi.NativeBoolEvent*)_uiEvent);
+    }
+
+    public class ListControlIconClickedEventArgs : BaseEventArgs
+    {
+        internal unsafe ListControlIconClickedEventArgs(NativeApi.BaseEvent* e) : base(e) { }
+
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+
+        public unsafe int Column => Module1.ListControlEvent_GetColumn(_uiEvent);
+    }
+
+    public class ListControlContextMenuOpeningEventArgs : BaseEventArgs
+    {
+        internal unsafe ListControlContextMenuOpeningEventArgs(NativeApi.BaseEvent* e) : base(e) { }
+
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+
+        public unsafe int Column => Module1.ListControlEvent_GetColumn(_uiEvent);
+    }
+
+    public class ListControlContextMenuClickedEventArgs : ContextMenuClickedEventArgs
+    {
+        internal unsafe ListControlContextMenuClickedEventArgs(NativeApi.ControlContextMenuClickedEvent* e) : base(e) { }
+
+        /// <summary>The row the menu was opened on, -1 for none.</summary>
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+    }
+
+    public class ListControlCellEditEventArgs : BaseEventArgs
+    {
+        internal unsafe ListControlCellEditEventArgs(NativeApi.BaseEvent* e) : base(e) { }
+
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+
+        public unsafe int Column => Module1.ListControlEvent_GetColumn(_uiEvent);
+    }
+
     public class MenuBarControlItemClickedEventArgs : BaseEventArgs { internal unsafe MenuBarControlItemClickedEventArgs(NativeApi.BaseEvent* e) : base(e) { } }
     public class CellInfo { }
-
-    public partial class SimpleListControl
-    {
-        public SimpleListControl(string id, int rowCount, int columnCount) { throw new NotImplementedException(); }
-        public void SetContent(int row, int column, object content) { throw new NotImplementedException(); }
-        public void SetHeader(int column, object content) { throw new NotImplementedException(); }
-    }
 }
 
 namespace SelroLia.Dialogs.Internal
 {
+    /// <summary>
+    /// A changes scope a caller opened on a list; Dispose closes it, once.
+    /// </summary>
     internal class ManChangesScope : IDisposable
     {
-        internal ManChangesScope(ListControl control) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
+        private ListControl _control;
+
+        internal unsafe ManChangesScope(ListControl control)
+        {
+            _control = control;
+            Module1.ListControl_BeginChanges(control.UiControl());
+            GC.KeepAlive(control);
+        }
+
+        public unsafe void Dispose()
+        {
+            if (_control != null)
+            {
+                if (_control.HasUiObject())
+                    Module1.ListControl_EndChanges(_control.UiControl());
+                GC.KeepAlive(_control);
+                _control = null;
+            }
+        }
     }
 }
 

@@ -37,7 +37,6 @@ internal partial class Module1
     internal static extern unsafe void ConstructElementD(std.ObjectHandle* p0, std.ArgHandleD p1, std.PointerHolderD* p2);
     internal static extern unsafe void ConstructElementE(std.ObjectHandle* p0, std.ArgHandleE p1, ATL.AtlHandle* p2);
     internal static extern unsafe void ConstructElementF(std.ObjectHandle* p0, std.ArgHandleF p1, std.PointerHolderC* p2);
-    internal static extern unsafe void ConstructImage(NativeApi.Image* p0, NativeApi.Image* p1);
     internal static extern unsafe void ConstructOptionalStorage(std.OptionalStorage* p0, std.in_place_t p1, bool* p2);
     internal static extern unsafe void ConstructPairStorageA(std.PairStorageA* p0, std.in_place_t p1, NativeApi.CheckState* p2);
     internal static extern unsafe void ConstructPairStorageB(std.PairStorageB* p0, std.in_place_t p1, NativeApi.ListItemAlignment* p2);
@@ -52,13 +51,10 @@ internal partial class Module1
     internal static extern unsafe void DestroyHr(std.hr* p0);
     internal static extern unsafe void DestroyMenuItem(NativeApi.MenuItem* p0);
     internal static extern unsafe void DestroyMenuSeparator(NativeApi.MenuSeparator* p0);
-    internal static extern unsafe void DestroyReleasable(std.ReleasableHandle* p0);
     internal static extern unsafe void DestroyReleasableHandle(std.ReleasableHandle* p0);
     internal static extern unsafe void DestroyWpfDockFormView(NativeApi.WpfDockFormView* p0);
     internal static extern unsafe ATL.AtlHandle* dgr();
     internal static extern unsafe ATL.AtlHandle* dgz();
-    internal static extern unsafe void DispatchListItemStateE(NativeApi.ListItemState* p0, NativeApi.ae.__l2.ButtonStateOwner* p1);
-    internal static extern unsafe void DispatchListItemStateFromSecond(NativeApi.ListItemState* p0, NativeApi.ae.__l2.ButtonStateOwner* p1);
     internal static extern unsafe void dlr(std.PointerHolder* p0);
     internal static extern unsafe void dls(std.PointerHolderU* p0);
     internal static extern unsafe void dtb(std.MultiImageBase* p0);
@@ -79,18 +75,12 @@ internal partial class Module1
     internal static extern unsafe void EmplaceObjectHandleF(std.ObjectHandle* p0, std.ArgHandleF p1, std.PointerHolderC* p2);
     internal static extern unsafe ATL.AtlHandle* eqa(NativeApi.NativeWindow* p0, int p1);
     internal static extern unsafe void eqd(NativeApi.NativeWindow* p0);
-    internal static extern unsafe int eqh(std.ImageHandleBase* p0);
     internal static extern unsafe void eqx(NativeApi.ObjectSelectControlFilterFromDoc* p0);
     internal static extern unsafe void ewm(std.ImageBase* p0);
     internal static extern unsafe void ewn(ToleranceValue* p0);
     internal static extern unsafe void FreeNativePointer(ulong* p0);
-    internal static extern unsafe int* GetAlignmentStorage(NativeApi.ListItemState* p0);
-    internal static extern unsafe NativeApi.Image* GetImageStorage(NativeApi.ListItemState* p0);
-    internal static extern unsafe object GetListItemData(NativeApi.ListItemState* p0, NativeApi.ListItemRole p1, bool p2);
     internal static extern unsafe void InitImageHandle(std.ImageHandleBase* p0, std.ji p1);
     internal static extern unsafe void* @new(ulong p0);
     internal static extern unsafe void ReleaseNativeReference(ulong p0);
     internal static extern unsafe void ReleaseSharedReference(std.SharedHandleB* p0);
-    internal static extern unsafe void ResetListItemStateFirst(NativeApi.ListItemState* p0);
-    internal static extern unsafe int ResolveListButton(NativeApi.ListControl* p0, NativeApi.ListControlButton* p1);
 }

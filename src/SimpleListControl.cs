@@ -29,6 +29,15 @@ namespace SelroLia.Dialogs
         {
             return (NativeApi.SimpleListControlCheckStateChangedEvent*)_uiEvent;
         }
+
+        /// <summary>The row of the check box.</summary>
+        public unsafe int Row => Module1.ListControlEvent_GetRow(_uiEvent);
+
+        /// <summary>The column of the check box.</summary>
+        public unsafe int Column => Module1.ListControlEvent_GetColumn(_uiEvent);
+
+        /// <summary>The check box's new state.</summary>
+        public unsafe CheckState CheckState => Module1.ConvertCheckState(Module1.NativeCheckStateEvent_GetValue((NativeApi.NativeCheckStateEvent*)_uiEvent));
     }
 
     /// <summary>
@@ -230,11 +239,12 @@ namespace SelroLia.Dialogs
         /// Для добавления значка в ячейку списка используйте метод <see cref="SetIcon"/>.
         /// </remarks>
         /// <seealso cref="SetIcon"/>
-        public Icon GetIcon(int row, int column)
+        public unsafe Icon GetIcon(int row, int column)
         {
-            // Always returns null whatever the cell holds, so a caller cannot tell from this
-            // result whether an icon is set.
-            return null;
+            // A cell without an icon has no image, which gives null.
+            Icon result = Module1.GetIconFromImage(Module1.SimpleListControl_GetIconImage(UiControl(), row, column));
+            KeepAlive();
+            return result;
         }
 
         /// <summary>
