@@ -49,7 +49,10 @@ namespace SelroLia.Dialogs
         }
     }
 
-    /// <summary>A group of controls laid out together; its Children are its native children in order.</summary>
+    /// <summary>
+    /// A group of controls laid out together; its Children are a live view of its native children,
+    /// and each change reaches the native group in the same order.
+    /// </summary>
     public sealed class GroupControl : BaseControl
     {
         private Collection<BaseControl> _children;
@@ -65,7 +68,8 @@ namespace SelroLia.Dialogs
             {
                 if (_children == null)
                 {
-                    _children = new ChildCollection(this);
+                    _children = new Collection<BaseControl>(new HostList<BaseControl>(GetChildrenCount, GetChild, InsertChild, ReplaceChild, RemoveChild,
+                        () => { for (int i = GetChildrenCount() - 1; i >= 0; i--) RemoveChild(i); }));
                 }
                 return _children;
             }
@@ -75,49 +79,6 @@ namespace SelroLia.Dialogs
         {
             get { return KeepAliveAndReturnGroupControlFillType((GroupControlFillType)Module1.GroupControl_GetDefaultFillType(UiControl())); }
             set { Module1.GroupControl_SetDefaultFillType(UiControl(), (int)value); KeepAlive(); }
-        }
-    }
-
-    /// <summary>The children of a control: each change reaches the native control in the same order.</summary>
-    internal sealed class ChildCollection : Collection<BaseControl>
-    {
-        private readonly BaseControl _owner;
-
-        internal ChildCollection(BaseControl owner)
-        {
-            _owner = owner;
-            int count = owner.GetChildrenCount();
-            for (int i = 0; i < count; i++)
-            {
-                Items.Add(owner.GetChild(i));
-            }
-        }
-
-        protected override void InsertItem(int index, BaseControl item)
-        {
-            _owner.InsertChild(index, item ?? throw new ArgumentNullException(nameof(item)));
-            base.InsertItem(index, item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            _owner.RemoveChild(index);
-            base.RemoveItem(index);
-        }
-
-        protected override void SetItem(int index, BaseControl item)
-        {
-            _owner.ReplaceChild(index, item ?? throw new ArgumentNullException(nameof(item)));
-            base.SetItem(index, item);
-        }
-
-        protected override void ClearItems()
-        {
-            for (int i = Count - 1; i >= 0; i--)
-            {
-                _owner.RemoveChild(i);
-            }
-            base.ClearItems();
         }
     }
 

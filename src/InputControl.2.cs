@@ -194,82 +194,13 @@ namespace SelroLia.Dialogs
     /// </summary>
     public class InputControlButtonCollection : Collection<InputControlButton>
     {
-        private readonly InputControlBase _control;
-
         internal InputControlButtonCollection(InputControlBase control)
-            : base(new ButtonView(control))
+            : base(new HostList<InputControlButton>(control.GetAdditionalButtonCount, control.GetAdditionalButton, control.InsertAdditionalButton,
+                (index, item) => { control.RemoveAdditionalButton(index); control.InsertAdditionalButton(index, item); },
+                control.RemoveAdditionalButton,
+                () => { for (int i = control.GetAdditionalButtonCount() - 1; i >= 0; i--) control.RemoveAdditionalButton(i); }))
         {
-            _control = control;
             control.SubscribeButtons();
-        }
-
-        protected override void InsertItem(int index, InputControlButton item)
-        {
-            _control.InsertAdditionalButton(index, item);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            _control.RemoveAdditionalButton(index);
-        }
-
-        protected override void SetItem(int index, InputControlButton item)
-        {
-            _control.RemoveAdditionalButton(index);
-            _control.InsertAdditionalButton(index, item);
-        }
-
-        protected override void ClearItems()
-        {
-            for (int i = Count - 1; i >= 0; i--)
-            {
-                _control.RemoveAdditionalButton(i);
-            }
-        }
-
-        /// <summary>The live list behind the collection; changes go through the overrides above.</summary>
-        private sealed class ButtonView : IList<InputControlButton>
-        {
-            private readonly InputControlBase _control;
-
-            internal ButtonView(InputControlBase control)
-            {
-                _control = control;
-            }
-
-            public InputControlButton this[int index]
-            {
-                get { return _control.GetAdditionalButton(index); }
-                set { throw new NotSupportedException(); }
-            }
-
-            public int Count => _control.GetAdditionalButtonCount();
-            public bool IsReadOnly => false;
-            public int IndexOf(InputControlButton item) => _control.GetAdditionalButtonIndex(item);
-            public bool Contains(InputControlButton item) => IndexOf(item) >= 0;
-
-            public void CopyTo(InputControlButton[] array, int arrayIndex)
-            {
-                for (int i = 0; i < Count; i++)
-                {
-                    array[arrayIndex + i] = this[i];
-                }
-            }
-
-            public IEnumerator<InputControlButton> GetEnumerator()
-            {
-                for (int i = 0; i < Count; i++)
-                {
-                    yield return this[i];
-                }
-            }
-
-            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-            public void Insert(int index, InputControlButton item) => throw new NotSupportedException();
-            public void RemoveAt(int index) => throw new NotSupportedException();
-            public void Add(InputControlButton item) => throw new NotSupportedException();
-            public void Clear() => throw new NotSupportedException();
-            public bool Remove(InputControlButton item) => throw new NotSupportedException();
         }
     }
 

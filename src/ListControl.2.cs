@@ -307,70 +307,6 @@ namespace SelroLia.Dialogs
     }
 
     /// <summary>
-    /// A live view of a list a control keeps natively: every call goes to the control.
-    /// </summary>
-    internal sealed class HostList<T> : IList<T>
-    {
-        private readonly Func<int> _count;
-        private readonly Func<int, T> _get;
-        private readonly Action<int, T> _insert;
-        private readonly Action<int, T> _set;
-        private readonly Action<int> _removeAt;
-        private readonly Action _clear;
-
-        internal HostList(Func<int> count, Func<int, T> get, Action<int, T> insert, Action<int, T> set, Action<int> removeAt, Action clear)
-        {
-            _count = count;
-            _get = get;
-            _insert = insert;
-            _set = set;
-            _removeAt = removeAt;
-            _clear = clear;
-        }
-
-        public T this[int index] { get { return _get(index); } set { _set(index, value); } }
-        public int Count => _count();
-        public bool IsReadOnly => false;
-        public void Add(T item) => _insert(Count, item);
-        public void Clear() => _clear();
-        public bool Contains(T item) => IndexOf(item) >= 0;
-        public void Insert(int index, T item) => _insert(index, item);
-        public void RemoveAt(int index) => _removeAt(index);
-
-        public void CopyTo(T[] array, int arrayIndex)
-        {
-            foreach (T item in this)
-                array[arrayIndex++] = item;
-        }
-
-        public int IndexOf(T item)
-        {
-            for (int i = 0; i < Count; i++)
-            {
-                if (EqualityComparer<T>.Default.Equals(_get(i), item))
-                    return i;
-            }
-            return -1;
-        }
-
-        public bool Remove(T item)
-        {
-            int index = IndexOf(item);
-            if (index >= 0)
-                _removeAt(index);
-            return index >= 0;
-        }
-
-        public IEnumerator<T> GetEnumerator()
-        {
-            for (int i = 0; i < Count; i++)
-                yield return _get(i);
-        }
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    /// <summary>
     /// Коллекция кнопок списка.
     /// </summary>
     public class ListControlButtonCollection : Collection<ListControlButton>
@@ -515,8 +451,4 @@ namespace SelroLia.Dialogs.Internal
             }
         }
     }
-}
-
-namespace SelroLia.Dialogs.Generic
-{
 }

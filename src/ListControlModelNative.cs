@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using SelroLia.Dialogs.Generic;
 
 namespace SelroLia.Dialogs
 {

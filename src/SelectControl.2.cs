@@ -178,54 +178,9 @@ namespace SelroLia.Dialogs
     /// <summary>The items of a SelectControl, read from and written to the native items in order.</summary>
     public class SelectControlItemCollection : Collection<SelectControlItem>
     {
-        internal SelectControlItemCollection(SelectControl control) : base(new NativeItems(control))
+        internal SelectControlItemCollection(SelectControl control)
+            : base(new HostList<SelectControlItem>(control.GetItemCount, control.GetItem, control.InsertItem, control.SetItem, control.RemoveItem, control.ClearItems))
         {
-        }
-
-        private sealed class NativeItems : IList<SelectControlItem>
-        {
-            private readonly SelectControl _control;
-
-            internal NativeItems(SelectControl control)
-            {
-                _control = control;
-            }
-
-            public SelectControlItem this[int index]
-            {
-                get { return _control.GetItem(index); }
-                set { _control.SetItem(index, value); }
-            }
-            public int Count => _control.GetItemCount();
-            public bool IsReadOnly => false;
-            public int IndexOf(SelectControlItem item) => _control.GetIndexOfItem(item);
-            public void Insert(int index, SelectControlItem item) => _control.InsertItem(index, item);
-            public void RemoveAt(int index) => _control.RemoveItem(index);
-            public void Add(SelectControlItem item) => Insert(Count, item);
-            public void Clear() => _control.ClearItems();
-            public bool Contains(SelectControlItem item) => IndexOf(item) >= 0;
-
-            public bool Remove(SelectControlItem item)
-            {
-                int i = IndexOf(item);
-                if (i >= 0)
-                    RemoveAt(i);
-                return i >= 0;
-            }
-
-            public void CopyTo(SelectControlItem[] array, int arrayIndex)
-            {
-                for (int i = 0; i < Count; i++)
-                    array[arrayIndex + i] = this[i];
-            }
-
-            public IEnumerator<SelectControlItem> GetEnumerator()
-            {
-                for (int i = 0; i < Count; i++)
-                    yield return this[i];
-            }
-
-            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }
     }
 
