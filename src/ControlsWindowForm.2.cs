@@ -68,8 +68,7 @@ namespace SelroLia.Dialogs
             {
                 if (_children == null)
                 {
-                    _children = new Collection<BaseControl>(new HostList<BaseControl>(GetChildrenCount, GetChild, InsertChild, ReplaceChild, RemoveChild,
-                        () => { for (int i = GetChildrenCount() - 1; i >= 0; i--) RemoveChild(i); }));
+                    _children = new Collection<BaseControl>(new HostList<BaseControl>(GetChildrenCount, GetChild, InsertChild, RemoveChild, ReplaceChild));
                 }
                 return _children;
             }

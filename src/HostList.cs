@@ -5,7 +5,8 @@ using System.Collections.Generic;
 namespace SelroLia.Dialogs
 {
     /// <summary>
-    /// A live view of a list a control keeps natively: every call goes to the control.
+    /// A live view of a list a control keeps natively: every call goes to the control. Without its
+    /// own set and clear, setting removes then inserts, and clearing removes from the last item.
     /// </summary>
     internal sealed class HostList<T> : IList<T>
     {
@@ -16,14 +17,14 @@ namespace SelroLia.Dialogs
         private readonly Action<int> _removeAt;
         private readonly Action _clear;
 
-        internal HostList(Func<int> count, Func<int, T> get, Action<int, T> insert, Action<int, T> set, Action<int> removeAt, Action clear)
+        internal HostList(Func<int> count, Func<int, T> get, Action<int, T> insert, Action<int> removeAt, Action<int, T> set = null, Action clear = null)
         {
             _count = count;
             _get = get;
             _insert = insert;
-            _set = set;
             _removeAt = removeAt;
-            _clear = clear;
+            _set = set ?? ((index, item) => { removeAt(index); insert(index, item); });
+            _clear = clear ?? (() => { for (int i = count() - 1; i >= 0; i--) removeAt(i); });
         }
 
         public T this[int index] { get { return _get(index); } set { _set(index, value); } }

@@ -195,10 +195,7 @@ namespace SelroLia.Dialogs
     public class InputControlButtonCollection : Collection<InputControlButton>
     {
         internal InputControlButtonCollection(InputControlBase control)
-            : base(new HostList<InputControlButton>(control.GetAdditionalButtonCount, control.GetAdditionalButton, control.InsertAdditionalButton,
-                (index, item) => { control.RemoveAdditionalButton(index); control.InsertAdditionalButton(index, item); },
-                control.RemoveAdditionalButton,
-                () => { for (int i = control.GetAdditionalButtonCount() - 1; i >= 0; i--) control.RemoveAdditionalButton(i); }))
+            : base(new HostList<InputControlButton>(control.GetAdditionalButtonCount, control.GetAdditionalButton, control.InsertAdditionalButton, control.RemoveAdditionalButton))
         {
             control.SubscribeButtons();
         }

@@ -312,10 +312,7 @@ namespace SelroLia.Dialogs
     public class ListControlButtonCollection : Collection<ListControlButton>
     {
         internal ListControlButtonCollection(ListControl control)
-            : base(new HostList<ListControlButton>(control.GetButtonCount, control.GetButton, control.InsertButton,
-                (pos, button) => { control.RemoveButtonAt(pos); control.InsertButton(pos, button); },
-                control.RemoveButtonAt,
-                () => { for (int pos = control.GetButtonCount() - 1; pos >= 0; pos--) control.RemoveButtonAt(pos); }))
+            : base(new HostList<ListControlButton>(control.GetButtonCount, control.GetButton, control.InsertButton, control.RemoveButtonAt))
         {
         }
 
@@ -352,13 +349,13 @@ namespace SelroLia.Dialogs
         {
             return new HostList<int>(host.GetSelectedRowCount, host.GetSelectedRowAt,
                 (pos, row) => host.AddSelectedRow(row),
+                pos => host.RemoveSelectedRow(host.GetSelectedRowAt(pos)),
                 (pos, row) =>
                 {
                     List<int> rows = Enumerable.Range(0, host.GetSelectedRowCount()).Select(host.GetSelectedRowAt).ToList();
                     rows[pos] = row;
                     host.ReplaceSelectedRows(rows);
                 },
-                pos => host.RemoveSelectedRow(host.GetSelectedRowAt(pos)),
                 host.ClearSelection);
         }
     }

@@ -179,7 +179,7 @@ namespace SelroLia.Dialogs
     public class SelectControlItemCollection : Collection<SelectControlItem>
     {
         internal SelectControlItemCollection(SelectControl control)
-            : base(new HostList<SelectControlItem>(control.GetItemCount, control.GetItem, control.InsertItem, control.SetItem, control.RemoveItem, control.ClearItems))
+            : base(new HostList<SelectControlItem>(control.GetItemCount, control.GetItem, control.InsertItem, control.RemoveItem, control.SetItem, control.ClearItems))
         {
         }
     }
