@@ -96,12 +96,6 @@ namespace SelroLia.Dialogs
             InsertChild(pos, control);
         }
 
-        internal void MoveChildren(int oldPos, int newPos, int count)
-        {
-            UiBase.BaseControl_MoveChildren(UiControl(), oldPos, newPos, count);
-            KeepAlive();
-        }
-
         internal virtual void OnAfterChildAdded(int pos) { }
         internal virtual void OnBeforeChildRemoved(int pos) { }
 

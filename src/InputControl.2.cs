@@ -325,13 +325,15 @@ namespace SelroLia.Dialogs
 
     public partial class CompoundStringControl
     {
-        /// <summary>
-        /// Creates a compound string control natively; PathControl, MaterialControl and
-        /// FontNameControl get theirs here too, through their implicit constructors.
-        /// </summary>
         public CompoundStringControl(string id)
+            : this("CompoundStringControl", id)
         {
-            CreateUiControl("CompoundStringControl", id);
+        }
+
+        /// <summary>Creates the native control of the given toolkit type (a derived control's own).</summary>
+        private protected CompoundStringControl(string nativeType, string id)
+        {
+            CreateUiControl(nativeType, id);
         }
 
         public unsafe event EventHandler<BaseEventArgs> TextChanged
@@ -357,10 +359,31 @@ namespace SelroLia.Dialogs
 
     public partial class PathControl
     {
+        public PathControl()
+            : base("PathControl", null)
+        {
+        }
+
         public unsafe event EventHandler<BaseEventArgs> FullPathChanged
         {
             add { AddEventHandler(ref _esFullPathChanged, value, "FullPathChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
             remove { RemoveEventHandler(ref _esFullPathChanged, value); }
+        }
+    }
+
+    public partial class MaterialControl
+    {
+        public MaterialControl()
+            : base("MaterialControl", null)
+        {
+        }
+    }
+
+    public partial class FontNameControl
+    {
+        public FontNameControl()
+            : base("FontNameControl", null)
+        {
         }
     }
 }

@@ -1197,8 +1197,7 @@ namespace SelroLia.Dialogs
         }
 
         /// <summary>
-        /// The assigned value is ignored: any assignment, true or false, switches the control to
-        /// OpenDirectory mode and never switches it back.
+        /// True switches the control to OpenDirectory mode, false to OpenFile.
         /// </summary>
         public bool IsDirectoryNeeded
         {
@@ -1206,7 +1205,7 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    Module1.PathControl_SetMode((NativeApi.PathControl*)GetUiObject(), (NativeApi.PathControlMode)PathControl.SelectMode.OpenDirectory);
+                    Module1.PathControl_SetMode((NativeApi.PathControl*)GetUiObject(), (NativeApi.PathControlMode)(value ? PathControl.SelectMode.OpenDirectory : PathControl.SelectMode.OpenFile));
                     KeepAlive();
                 }
             }
@@ -1263,7 +1262,7 @@ namespace SelroLia.Dialogs
         unsafe internal NativeApi.PathControl* UiControl() => (NativeApi.PathControl*)(GetUiObject());
     }
 
-    public class MaterialControl : CompoundStringControl
+    public partial class MaterialControl : CompoundStringControl
     {
         public MaterialControlFilter Filter
         {
@@ -1318,7 +1317,7 @@ namespace SelroLia.Dialogs
         unsafe internal NativeApi.MaterialControl* UiControl() => (NativeApi.MaterialControl*)(GetUiObject());
     }
 
-    public class FontNameControl : CompoundStringControl
+    public partial class FontNameControl : CompoundStringControl
     {
         unsafe internal NativeApi.FontNameControl* UiControl() => (NativeApi.FontNameControl*)(GetUiObject());
     }

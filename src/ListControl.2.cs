@@ -34,8 +34,8 @@ namespace SelroLia.Dialogs
         /// Возвращает или устанавливает модель данных, строки которой показывает список.
         /// </summary>
         /// <remarks>
-        /// A list given no caller's model shows the model it owns natively, returned here as a
-        /// ListControlModelNative.
+        /// Пока модель не задана, список показывает собственную нативную модель; свойство возвращает
+        /// её как ListControlModelNative.
         /// </remarks>
         public unsafe ListControlModel Model
         {
@@ -179,8 +179,6 @@ namespace SelroLia.Dialogs
         /// </summary>
         internal unsafe void InsertButton(int pos, ListControlButton button)
         {
-            if (button._parent != null)
-                throw new InvalidOperationException();
             EnsureUnderlyingButtons();
             if (button._standard.HasValue)
             {
@@ -323,20 +321,17 @@ namespace SelroLia.Dialogs
     }
 
     /// <summary>
-    /// Коллекция редакторов ячеек списка. While it holds none the toolkit's own editors are used.
+    /// Коллекция редакторов ячеек списка.
     /// </summary>
     public class ListControlEditorCollection
     {
-        private readonly ListControl _control;
-
         internal ListControlEditorCollection(ListControl control)
         {
-            _control = control;
         }
     }
 
     /// <summary>
-    /// Коллекция выделенных строк списка, in row order; it reads and changes the native selection.
+    /// Коллекция выделенных строк списка; читает и изменяет выделение в нативном списке.
     /// </summary>
     public class SelectedRowCollection : Collection<int>
     {

@@ -312,7 +312,7 @@ namespace SelroLia.Dialogs
 
         protected override void InsertItem(int index, ObjectSelectControlButton item)
         {
-            _owner.InsertButton(index, item ?? throw new ArgumentNullException(nameof(item)));
+            _owner.InsertButton(index, item);
             base.InsertItem(index, item);
             item._parent = _owner;
             if (item.HasClickHandlers)

@@ -18,9 +18,9 @@ namespace SelroLia.Dialogs
         }
 
         /// <summary>
-        /// Устанавливает содержимое ячейки: a text or number (the cell's text), a CheckState (its check
-        /// box), a ListItemAlignment, an Icon or a System.Drawing.Color (its text colour). Null clears the
-        /// cell's text, icon and check box.
+        /// Устанавливает содержимое ячейки: текст или число (текст ячейки), CheckState (её флажок),
+        /// ListItemAlignment, Icon или System.Drawing.Color (цвет её текста). Null очищает текст,
+        /// значок и флажок ячейки.
         /// </summary>
         public void SetContent(int row, int column, object content)
         {
@@ -28,7 +28,7 @@ namespace SelroLia.Dialogs
         }
 
         /// <summary>
-        /// Устанавливает содержимое ячейки заголовка колонки, in the same kinds as SetContent.
+        /// Устанавливает содержимое ячейки заголовка колонки; принимает те же виды содержимого, что и SetContent.
         /// </summary>
         public void SetHeader(int column, object content)
         {
@@ -36,9 +36,9 @@ namespace SelroLia.Dialogs
         }
 
         /// <summary>
-        /// Устанавливает коэффициенты ширины колонок, one per column.
+        /// Устанавливает коэффициенты ширины колонок, по одному на колонку.
         /// </summary>
-        /// <exception cref="InvalidOperationException">The count differs from the column count.</exception>
+        /// <exception cref="InvalidOperationException">Число коэффициентов не совпадает с числом колонок.</exception>
         public void SetWidthCoefficients(params double[] widthCoefficients)
         {
             if (widthCoefficients.Length != ColumnCount)

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
 using HostStandIn;
 using Flags = NativeApi.InputControlBase.AdditionalButtonUpdateFlags;
 
@@ -38,13 +37,13 @@ internal partial class Module1
     {
         NativeObject o = Toolkit.Of(p0);
         o.List("AdditionalButtons").Insert(p1, new Dictionary<string, object> { ["Id"] = id, ["ToolTip"] = toolTip, ["IsVisible"] = visible, ["IsEnabled"] = enabled });
-        InputToolkit.NotifyButtons(o, s => ForwardAdditionalButtonsAdded((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
+        Toolkit.Notify(o, "Subscriber_InputControlBase2", s => ForwardAdditionalButtonsAdded((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
     }
     internal static unsafe void InputControl_RemoveAdditionalButton(NativeApi.InputControlBase* p0, int p1)
     {
         NativeObject o = Toolkit.Of(p0);
         o.List("AdditionalButtons").RemoveAt(p1);
-        InputToolkit.NotifyButtons(o, s => ForwardAdditionalButtonsRemoved((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
+        Toolkit.Notify(o, "Subscriber_InputControlBase2", s => ForwardAdditionalButtonsRemoved((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
     }
     internal static unsafe ATL.AtlHandle* InputControl_GetAdditionalButtonId(NativeApi.InputControlBase* p0, int p1) => NewNativeString((string)InputToolkit.Button(Toolkit.Of(p0), p1)["Id"]);
     internal static unsafe ATL.AtlHandle* InputControl_GetAdditionalButtonToolTip(NativeApi.InputControlBase* p0, int p1) => NewNativeString((string)InputToolkit.Button(Toolkit.Of(p0), p1)["ToolTip"]);
@@ -201,13 +200,45 @@ namespace HostStandIn
                 Toolkit.Raise(o, "ChangesReverted");
                 return;
             }
+            Apply(o, original);
+        }
+
+        /// <summary>
+        /// Applies the edit's text: a numeric control takes it as its value. Text that is no number
+        /// is refused: the text before the edit comes back and nothing is raised.
+        /// </summary>
+        internal static void Apply(NativeObject o, string original)
+        {
+            double v = 0;
+            if (IsNumeric(o) && !double.TryParse(Text(o), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+            {
+                o.Set("Text", original);
+                return;
+            }
             o.Set("IsUserValue", true);
             if (IsNumeric(o))
             {
-                Store(o, double.Parse(Text(o), CultureInfo.InvariantCulture));
+                Store(o, v);
                 Toolkit.Raise(o, "ValueChanged", "value", o.Get("Value", 0.0));
             }
             Toolkit.Raise(o, "ChangesApplied");
+        }
+
+        /// <summary>The focus left a control in edit: its FocusLostBehavior says whether the edit is applied, and ended.</summary>
+        internal static void FocusLost(NativeObject o)
+        {
+            var behavior = o.Get("FocusLostBehavior", NativeApi.InputControlFocusLostBehavior.None);
+            if (!o.Get("IsEditing", false) || behavior == NativeApi.InputControlFocusLostBehavior.None)
+            {
+                return;
+            }
+            if (behavior == NativeApi.InputControlFocusLostBehavior.EndUserEdit)
+            {
+                EndEdit(o, true);
+                return;
+            }
+            Apply(o, o.Get<string>("OriginalText"));
+            o.Set("OriginalText", Text(o));
         }
 
         /// <summary>Items inserted or removed before the current item keep it current.</summary>
@@ -228,7 +259,7 @@ namespace HostStandIn
             o.Set("CurrentValueListIndex", current == pos ? -1 : current > pos ? current - 1 : current);
         }
 
-        /// <summary>Makes an item current (-1: none) and shows it: a numeric control takes it as its value.</summary>
+        /// <summary>Makes an item current (-1: none) and shows it: a numeric control takes it as its value, and refuses an item that is no number.</summary>
         internal static void Pick(NativeObject o, int index)
         {
             List<object> list = o.List("ValueList");
@@ -236,12 +267,17 @@ namespace HostStandIn
             {
                 throw new ArgumentOutOfRangeException(nameof(index));
             }
+            double v = 0;
+            if (index >= 0 && IsNumeric(o) && !double.TryParse((string)list[index], NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+            {
+                return;
+            }
             o.Set("CurrentValueListIndex", index);
             if (index >= 0)
             {
                 if (IsNumeric(o))
                 {
-                    Store(o, double.Parse((string)list[index], CultureInfo.InvariantCulture));
+                    Store(o, v);
                 }
                 else
                 {
@@ -255,18 +291,7 @@ namespace HostStandIn
         internal static unsafe void SetButton(NativeObject o, int pos, string name, object value, NativeApi.InputControlBase.AdditionalButtonUpdateFlags flag)
         {
             Button(o, pos)[name] = value;
-            NotifyButtons(o, s => Module1.ForwardAdditionalButtonsUpdated((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, (NativeApi.InputControlBase*)o.Address, pos, 1, flag));
-        }
-
-        internal static void NotifyButtons(NativeObject o, Action<IntPtr> call)
-        {
-            foreach (IntPtr s in o.Subscribers.ToList())
-            {
-                if (Toolkit.Of(s)?.Kind == "Subscriber_InputControlBase2")
-                {
-                    call(s);
-                }
-            }
+            Toolkit.Notify(o, "Subscriber_InputControlBase2", s => Module1.ForwardAdditionalButtonsUpdated((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, (NativeApi.InputControlBase*)o.Address, pos, 1, flag));
         }
 
         // Numbers. The value is kept as given (it may lie outside the range); ClampedValue clamps it.

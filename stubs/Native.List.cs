@@ -183,7 +183,6 @@ internal partial class Module1
     /// <summary>The host reads the button's texts again from its translations; the stand-in has none, so they stay.</summary>
     internal static unsafe void ListControl_ReloadButtonTranslation(ListControl* p, int pos)
     {
-        ListButton(p, pos).Set("TranslationLoads", ListButton(p, pos).Get("TranslationLoads", 0) + 1);
         SetListButtonProp((void*)ListButton(p, pos).Address, "ToolTip", ListButton(p, pos).Get<string>("ToolTip"), 105);
     }
     internal static unsafe bool BaseControl_GetEnabled(BaseControl* b) => Toolkit.Of(b).Get("IsEnabled", true);
@@ -245,9 +244,8 @@ internal partial class Module1
     internal static unsafe void ListControlModel_RowsRemoved(ListControlModel* m, int pos, int count) => ListState.Viewers(m).ForEach(list => ListState.RemoveRows(list, pos, count));
     internal static unsafe void ListControlModel_ColumnsInserted(ListControlModel* m, int pos, int count) => ListState.Viewers(m).ForEach(list => list.Set("ColumnCount", list.Get("ColumnCount", 0) + count));
     internal static unsafe void ListControlModel_ColumnsRemoved(ListControlModel* m, int pos, int count) => ListState.Viewers(m).ForEach(list => list.Set("ColumnCount", Math.Max(0, list.Get("ColumnCount", 0) - count)));
-    /// <summary>The lists read cells live; each counts the changes it was told of (row -1: the header).</summary>
-    internal static unsafe void ListControlModel_DataChanged(ListControlModel* m, int row, int rowCount, int column, int columnCount, ListItemRole* roles, int roleCount)
-        => ListState.Viewers(m).ForEach(list => list.Set("DataChanges", list.Get("DataChanges", 0) + 1));
+    /// <summary>The lists read cells live: a change needs nothing more.</summary>
+    internal static unsafe void ListControlModel_DataChanged(ListControlModel* m, int row, int rowCount, int column, int columnCount, ListItemRole* roles, int roleCount) { }
     internal static unsafe void ListControlModel_DataReset(ListControlModel* m) => ListState.Viewers(m).ForEach(ListState.Reset);
 
     // Event payloads of the list events.

@@ -1,7 +1,6 @@
 // Stand-in of the CAD host's native UI toolkit (ObjectSelect natives): not the host, only enough of it for this library's jobs to run.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using HostStandIn;
 using SelroLia.Dialogs;
 using SelroLia.Model;
@@ -81,7 +80,7 @@ internal partial class Module1
     {
         NativeObject b = Button(c, pos);
         b.Set(name, value);
-        NotifyObjectSelectControl(Toolkit.Of(c), "Subscriber_ObjectSelectControlButton", s => NotifyButtonUpdated(Toolkit.Ptr<NativeApi.BaseControl>(b), c, prop));
+        Toolkit.Notify(Toolkit.Of(c), "Subscriber_ObjectSelectControlButton", s => NotifyButtonUpdated(Toolkit.Ptr<NativeApi.BaseControl>(b), c, prop));
     }
 
     internal static unsafe void ObjectSelectControl_SetButtonId(NativeApi.ObjectSelectControl* c, int pos, string id) => SetButtonProperty(c, pos, "Id", id, 108);
@@ -97,18 +96,6 @@ internal partial class Module1
     internal static unsafe bool ObjectSelectControl_GetButtonVisible(NativeApi.ObjectSelectControl* c, int pos) => Button(c, pos).Get("IsVisible", true);
     internal static unsafe bool ObjectSelectControl_GetButtonEnabled(NativeApi.ObjectSelectControl* c, int pos) => Button(c, pos).Get("IsEnabled", true);
     internal static unsafe bool ObjectSelectControl_GetButtonAppearPressed(NativeApi.ObjectSelectControl* c, int pos) => Button(c, pos).Get("AppearPressed", false);
-
-    /// <summary>Calls the control's notification subscribers of one kind, in the order they came.</summary>
-    internal static void NotifyObjectSelectControl(NativeObject o, string kind, Action<IntPtr> call)
-    {
-        foreach (IntPtr s in o.Subscribers.ToList())
-        {
-            if (Toolkit.Of(s)?.Kind == kind)
-            {
-                call(s);
-            }
-        }
-    }
 
     // The StateUpdate event block holds "removed" ((model object, previous row) pairs), "created"
     // (rows), "newEditPos", "newSelection" and "oldSelection" (rows).

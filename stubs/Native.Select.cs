@@ -1,7 +1,6 @@
 // Stand-in of the CAD host's native UI toolkit (Select natives): not the host, only enough of it for this library's jobs to run.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using HostStandIn;
 
 /// <summary>
@@ -20,21 +19,10 @@ internal partial class Module1
 
     private static unsafe NativeObject SelectItem(NativeApi.SelectControl* c, int pos) => (NativeObject)Toolkit.Of(c).List("Items")[pos];
 
-    private static unsafe void NotifySelectItems(NativeApi.SelectControl* c, Action<IntPtr> call)
-    {
-        foreach (IntPtr s in Toolkit.Of(c).Subscribers.ToList())
-        {
-            if (Toolkit.Of(s)?.Kind == "Subscriber_SelectControl")
-            {
-                call(s);
-            }
-        }
-    }
-
     private static unsafe void SetSelectItemProp(NativeApi.SelectControl* c, int pos, string name, object v, uint code)
     {
         SelectItem(c, pos).Set(name, v);
-        NotifySelectItems(c, s => RaiseItemInfoChanged((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos, code));
+        Toolkit.Notify(Toolkit.Of(c), "Subscriber_SelectControl", s => RaiseItemInfoChanged((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos, code));
     }
 
     internal static unsafe int SelectControlGetItemCount(NativeApi.SelectControl* c) => Toolkit.Of(c).List("Items").Count;
@@ -68,7 +56,7 @@ internal partial class Module1
         {
             o.Set("SelectedIndex", selected + 1);
         }
-        NotifySelectItems(c, s => RaiseItemInserted((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos));
+        Toolkit.Notify(Toolkit.Of(c), "Subscriber_SelectControl", s => RaiseItemInserted((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos));
     }
 
     /// <summary>Removes an item; removing the selected one selects nothing, a later selection moves back with its item.</summary>
@@ -78,7 +66,7 @@ internal partial class Module1
         NativeObject item = SelectItem(c, pos);
         o.List("Items").RemoveAt(pos);
         Toolkit.ReleaseRef(item);
-        NotifySelectItems(c, s => RaiseItemRemoved((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos));
+        Toolkit.Notify(Toolkit.Of(c), "Subscriber_SelectControl", s => RaiseItemRemoved((SelroLia.Dialogs.Subscriber_SelectControl*)s, c, pos));
         int selected = o.Get("SelectedIndex", -1);
         if (selected == pos)
         {

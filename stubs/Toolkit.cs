@@ -131,7 +131,10 @@ namespace HostStandIn
             }
         }
 
-        /// <summary>Drops one reference; the last one frees the block and releases the children.</summary>
+        /// <summary>
+        /// Drops one reference; the last one frees the block, releases the children and what its
+        /// lists hold, and leaves the subscriber lists of those.
+        /// </summary>
         internal static unsafe void ReleaseRef(NativeObject o)
         {
             if (o == null)
@@ -161,9 +164,13 @@ namespace HostStandIn
             {
                 if (item is NativeObject owned)
                 {
+                    owned.Subscribers.Remove(o.Address);
                     ReleaseRef(owned);
                 }
             }
+            // What still points at the freed object (a list's own model at its owner) finds it empty.
+            o.Lists.Clear();
+            o.Props.Clear();
             lock (_table)
             {
                 _table.Remove(o.Address);
@@ -176,6 +183,18 @@ namespace HostStandIn
             if (o.ManagedHandle != IntPtr.Zero)
             {
                 Module1.ForwardRefCountNotify(null, (NativeApi.ApiObject*)o.Address);
+            }
+        }
+
+        /// <summary>Calls the object's notification subscribers of one kind, in the order they came.</summary>
+        internal static void Notify(NativeObject o, string kind, Action<IntPtr> call)
+        {
+            foreach (IntPtr s in o.Subscribers.ToList())
+            {
+                if (Of(s)?.Kind == kind)
+                {
+                    call(s);
+                }
             }
         }
 

@@ -105,7 +105,10 @@ internal static unsafe partial class UiBase
     internal static int BaseControl_GetChildrenCount(NativeApi.BaseControl* c) => O(c).Children.Count;
     internal static NativeApi.BaseControl* BaseControl_GetChild(NativeApi.BaseControl* c, int pos) => Toolkit.Ptr<NativeApi.BaseControl>(O(c).Children[pos]);
 
-    /// <summary>Inserts a child (taken from its old parent first) and tells the subscribers after.</summary>
+    /// <summary>
+    /// Inserts a child (taken from its old parent first; one already in this parent moves, to the
+    /// end at most) and tells the subscribers after.
+    /// </summary>
     internal static void BaseControl_InsertChild(NativeApi.BaseControl* c, int pos, NativeApi.BaseControl* child)
     {
         NativeObject o = O(c), ch = O(child);
@@ -118,9 +121,10 @@ internal static unsafe partial class UiBase
         {
             BaseControl_RemoveChild(Toolkit.Ptr<NativeApi.BaseControl>(ch.Parent), ch.Parent.Children.IndexOf(ch));
         }
+        pos = Math.Min(pos, o.Children.Count);
         o.Children.Insert(pos, ch);
         ch.Parent = o;
-        Notify(o, s => Module1.ForwardChildAdded((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, pos));
+        Toolkit.Notify(o, "Subscriber_BaseControl", s => Module1.ForwardChildAdded((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, pos));
     }
 
     /// <summary>Tells the subscribers before the child goes, then drops the parent's reference.</summary>
@@ -128,7 +132,7 @@ internal static unsafe partial class UiBase
     {
         NativeObject o = O(c);
         NativeObject ch = o.Children[pos];
-        Notify(o, s => Module1.ForwardChildRemoving((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, pos));
+        Toolkit.Notify(o, "Subscriber_BaseControl", s => Module1.ForwardChildRemoving((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, pos));
         o.Children.RemoveAt(pos);
         ch.Parent = null;
         Toolkit.ReleaseRef(ch);
@@ -140,18 +144,7 @@ internal static unsafe partial class UiBase
         var moved = o.Children.GetRange(oldPos, count);
         o.Children.RemoveRange(oldPos, count);
         o.Children.InsertRange(newPos, moved);
-        Notify(o, s => Module1.ForwardChildrenMoved((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, oldPos, newPos, count));
-    }
-
-    private static void Notify(NativeObject o, Action<IntPtr> call)
-    {
-        foreach (IntPtr s in o.Subscribers.ToList())
-        {
-            if (Toolkit.Of(s)?.Kind == "Subscriber_BaseControl")
-            {
-                call(s);
-            }
-        }
+        Toolkit.Notify(o, "Subscriber_BaseControl", s => Module1.ForwardChildrenMoved((SelroLia.Dialogs.Subscriber_BaseControl*)s, c, oldPos, newPos, count));
     }
 
     internal static IntPtr BaseControl_AddEventHandler(NativeApi.BaseControl* c, string name, IntPtr storageCell, Action<IntPtr, IntPtr> dispatch, Action<IntPtr> release)

@@ -8,12 +8,13 @@ namespace HostStandIn
 {
     public static partial class User
     {
-        /// <summary>Types the text into the control (an edit in progress, not applied yet).</summary>
+        /// <summary>Focuses the control and types the text into it (an edit in progress, not applied yet).</summary>
         public static void Type(InputControlBase control, string text)
         {
             NativeObject o = Toolkit.Of(control);
+            Focus(control);
             InputToolkit.Type(o, text);
-            if (control is PathControl)
+            if (o.Kind == "PathControl")
             {
                 Toolkit.Raise(o, "FullPathChanged");
             }
@@ -42,7 +43,7 @@ namespace HostStandIn
     public static class InputHost
     {
         /// <summary>The material names the host knows.</summary>
-        public static readonly HashSet<string> MaterialLibrary = new HashSet<string> { "Steel", "Aluminium" };
+        public static readonly HashSet<string> MaterialLibrary = new HashSet<string>();
 
         /// <summary>Translated tooltips of additional buttons, by button id.</summary>
         public static readonly Dictionary<string, string> Translations = new Dictionary<string, string>();

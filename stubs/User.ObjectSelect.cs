@@ -152,7 +152,7 @@ namespace HostStandIn
 
         private static unsafe void NotifyObjects(NativeObject o, Action<IntPtr, IntPtr> call)
         {
-            Module1.NotifyObjectSelectControl(o, "Subscriber_ObjectSelectControl", s => call(s, o.Address));
+            Toolkit.Notify(o, "Subscriber_ObjectSelectControl", s => call(s, o.Address));
         }
 
         /// <summary>

@@ -9,12 +9,17 @@ namespace HostStandIn
 {
     public static partial class User
     {
+        /// <summary>Clicks the button; a hidden or disabled button does nothing.</summary>
         public static void Click(ButtonControl button)
         {
-            Toolkit.Raise(Toolkit.Of(button), "Clicked");
+            NativeObject o = Toolkit.Of(button);
+            if (o.Get("IsVisible", true) && o.Get("IsEnabled", true))
+            {
+                Toolkit.Raise(o, "Clicked");
+            }
         }
 
-        /// <summary>Moves the focus to the control; the control that had it loses it.</summary>
+        /// <summary>Moves the focus to the control; the control that had it loses it, and an edit in it is handled as its FocusLostBehavior says.</summary>
         public static void Focus(BaseControl control)
         {
             NativeObject target = Toolkit.Of(control);
@@ -32,6 +37,7 @@ namespace HostStandIn
             if (o != keep && o.Get("IsFocused", false))
             {
                 o.Set("IsFocused", false);
+                InputToolkit.FocusLost(o);
                 Toolkit.Raise(o, "LostFocus");
                 Toolkit.Raise(o, "FocusChanged", "value", false);
             }

@@ -12,7 +12,7 @@ namespace NativeApi
 	internal enum GridLinesVisibility : int { None = 0, Horizontal = 1, Vertical = 2, All = 3 }
 	internal enum GridSplitterControlOrientation : int { Horizontal, Vertical }
 	internal enum GroupControlOrientation : int { Horizontal, Vertical }
-	internal enum InputControlContextMenuCommands : int { Undo, Cut, Copy, Paste, Delete, SelectAll }
+	internal enum InputControlContextMenuCommands : int { }
 	internal enum InputControlFocusLostBehavior : int { None, ApplyOnly, EndUserEdit }
 	internal enum InputControlValueListMode : int { }
 	internal enum ListControlEditMode : sbyte { }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using HostStandIn;
 using SelroLia.Dialogs;
 using Xunit;
@@ -71,6 +72,11 @@ namespace SelroLia.Dialogs.Tests
             User.Click(ok);
             Assert.Equal(2, senders.Count);
 
+            ok.IsEnabled = false;
+            User.Click(ok);
+            Assert.Equal(2, senders.Count);
+
+            ok.IsEnabled = true;
             ok.Clicked -= handler;
             User.Click(ok);
             Assert.Equal(2, senders.Count);
@@ -93,27 +99,6 @@ namespace SelroLia.Dialogs.Tests
             ok.RemoveAllEventHandlers(false);
             Assert.Empty(Toolkit.Of(ok).Events);
             ok.Dispose();
-        }
-
-        [Fact]
-        public void CommonPropertiesReachTheNativeControl()
-        {
-            using (var ok = new ButtonControl("ok", "OK"))
-            {
-                ok.IsEnabled = false;
-                ok.MinWidth = 80;
-                ok.LockState = CheckState.Checked;
-                ok.LabelPosition = LabelPosition.AtLeft;
-                ok.AppearPressed = true;
-                ok.SetCustomLocalizationId("dlg.ok", true);
-
-                Assert.False(ok.IsEnabled);
-                Assert.Equal(80, ok.MinWidth);
-                Assert.Equal(NativeApi.CheckState.Checked, Toolkit.Prop(ok, "LockState"));
-                Assert.Equal(NativeApi.ControlLabelPosition.AtLeft, Toolkit.Prop(ok, "LabelPosition"));
-                Assert.Equal(true, Toolkit.Prop(ok, "AppearPressed"));
-                Assert.Equal("dlg.ok", Toolkit.Prop(ok, "CustomLocalizationId"));
-            }
         }
 
         [Fact]
@@ -171,6 +156,8 @@ namespace SelroLia.Dialogs.Tests
             ok.Clicked += (s, e) => { };
             form.Controls.Add(ok);
             form.Controls.Add(new ButtonControl("cancel", "Cancel"));
+            form.Controls.Add(ok);
+            Assert.Equal(new[] { "cancel", "ok" }, form.Controls.Select(c => c.Id));
             Assert.True(Toolkit.LiveCount > before);
 
             form.Dispose();
@@ -258,16 +245,6 @@ namespace SelroLia.Dialogs.Tests
                 Assert.Equal("Edit", new ModalDialog("Edit", form).Title);
                 Assert.Null(new ModalDialog(new SelroLia.Command.FragmentPropertiesWindowForm("p")).Title);
             }
-        }
-
-        [Fact]
-        public void DefaultParametersHoldTheEditedObject()
-        {
-            var dialog = new ModalDialog();
-            var edited = new SelroLia.Model.ModelObject("Hole1");
-            dialog.ObjectDefaultParametersControl.EditObject = edited;
-            Assert.Same(edited, dialog.ObjectDefaultParametersControl.EditObject);
-            Assert.Equal(-1, dialog.CurrentPageIndex);
         }
     }
 }

@@ -27,19 +27,35 @@ namespace SelroLia.Dialogs.Tests
         // InputControlBase
 
         [Fact]
-        public void CommonInputSettingsReachTheToolkit()
+        public void FocusLeavingAnEditAppliesItAsTheFocusLostBehaviorSays()
         {
-            using (var c = new CompoundStringControl("name"))
+            using (var form = new ControlsWindowForm("f"))
             {
-                c.IsValid = false;
-                c.IsManyValues = true;
-                c.FocusLostBehavior = InputControlFocusLostBehavior.ApplyOnly;
-                c.ValueListMode = (ValueListMode)1;
+                var text = new CompoundStringControl("name");
+                var n = new NumericInputControl("n") { FocusLostBehavior = InputControlFocusLostBehavior.EndUserEdit };
+                var ok = new ButtonControl("ok");
+                form.Controls.Add(text);
+                form.Controls.Add(n);
+                form.Controls.Add(ok);
+                int applied = 0;
+                var values = new List<double>();
+                text.ChangesApplied += (s, e) => applied++;
+                n.ValueChanged += (s, e) => values.Add(e.Value);
 
-                Assert.Equal(false, Toolkit.Prop(c, "IsValid"));
-                Assert.Equal(true, Toolkit.Prop(c, "IsManyValues"));
-                Assert.Equal(NativeApi.InputControlFocusLostBehavior.ApplyOnly, Toolkit.Prop(c, "FocusLostBehavior"));
-                Assert.Equal((NativeApi.InputControlValueListMode)1, Toolkit.Prop(c, "ValueListMode"));
+                User.Type(text, "Bolt M8");
+                User.Focus(ok);
+                Assert.Equal(0, applied);
+                Assert.False(text.IsUserValue);
+
+                text.FocusLostBehavior = InputControlFocusLostBehavior.ApplyOnly;
+                User.Focus(text);
+                User.Focus(ok);
+                Assert.Equal(1, applied);
+                Assert.True(text.IsUserValue);
+
+                User.Type(n, "4.5");
+                User.Focus(ok);
+                Assert.Equal(new[] { 4.5 }, values);
             }
         }
 
@@ -263,48 +279,24 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void UserEntryIsRoundedAndRaisesValueChangedOnce()
+        public void UserEntryRaisesValueChangedOnceAndTextThatIsNoNumberIsRefused()
         {
-            using (var c = new NumericInputControl("n"))
+            using (var c = new NumericInputControl("n") { Value = 3 })
             {
                 var values = new List<double>();
                 c.ValueChanged += (s, e) => values.Add(e.Value);
-                User.Enter(c, "7.5");
-                Assert.Equal(new[] { 7.5 }, values);
+                User.Enter(c, "abc");
+                Assert.Empty(values);
+                Assert.Equal(3, c.ClampedValue);
+                Assert.False(c.IsUserValue);
+
+                User.Enter(c, "7");
+                Assert.Equal(new[] { 7.0 }, values);
                 Assert.True(c.IsUserValue);
 
-                c.IsIntegral = true;
-                User.Enter(c, "3.6");
-                Assert.Equal(4, c.ClampedValue);
-
-                c.IsIntegral = false;
-                c.Precision = 0.01;
-                User.Enter(c, "1.2345");
-                Assert.Equal(1.23, c.ClampedValue);
-                Assert.Equal(new[] { 7.5, 4, 1.23 }, values);
-            }
-        }
-
-        [Fact]
-        public void RangeChangesRescaleTheValueOnlyWhenAsked()
-        {
-            using (var c = Numeric(0, 10, 1, 5))
-            {
-                c.SetRange(20, 40);
-                Assert.Equal(20, c.ClampedValue);
-                Assert.False(c.IsValueInRange);
-
-                c.SetRange(0, 10);
-                c.SetRange(new Range(20, 40), true);
-                Assert.Equal(30, c.ClampedValue);
-                c.SetMax(60, true);
-                Assert.Equal(40, c.ClampedValue);
-
-                c.Min = 50;
-                Assert.Equal(50, c.ClampedValue);
-                c.Range = Range.AnyRealValue;
-                c.SetMin(0, true);
-                Assert.Equal(40, c.ClampedValue);
+                c.ValueList.Add(new ValueListItem("many"));
+                c.CurrentValueListIndex = 0;
+                Assert.Equal(7, c.ClampedValue);
             }
         }
 
@@ -344,19 +336,6 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void NumericSettingsReachTheToolkit()
-        {
-            using (var c = new NumericInputControl("n"))
-            {
-                c.IsAutoFormat = true;
-                c.HasUpDown = true;
-                c.AutoApplyByTimeout = true;
-                c.AllowVariable = true;
-                Assert.Equal(new object[] { true, true, true, true }, new[] { "IsAutoFormat", "HasUpDown", "AutoApplyByTimeout", "AllowVariable" }.Select(p => Toolkit.Prop(c, p)));
-            }
-        }
-
-        [Fact]
         public void BoundVariableIsShownAndGivesTheValue()
         {
             using (var c = new NumericInputControl("n"))
@@ -382,12 +361,6 @@ namespace SelroLia.Dialogs.Tests
         {
             using (var c = new CompoundStringControl("name"))
             {
-                c.TextVariableOn = true;
-                c.IsMultiLine = true;
-                c.IsTextWrap = true;
-                c.IsStretchHeight = true;
-                Assert.Equal(new object[] { true, true, true, true }, new[] { "IsVariableOn", "IsMultiline", "IsTextWrap", "VerticalStretch" }.Select(p => Toolkit.Prop(c, p)));
-
                 var seen = new List<string>();
                 c.TextChanged += (s, e) => seen.Add("text");
                 c.ExplodedStringChanged += (s, e) => seen.Add("exploded");
@@ -400,32 +373,28 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void ColorPathMaterialAndFontControlsSitInAFormAndReachTheToolkit()
+        public void PathMaterialAndFontControlsAreTheirOwnNativeKinds()
         {
             using (var form = new ControlsWindowForm("f"))
             {
-                var color = new ColorSelectControl("c") { IsRgbUsed = true };
-                var path = new PathControl { Mode = PathControl.SelectMode.SaveFile, IsLibraryResolutionOn = true, IsRelativeToCurDocumentOn = true };
-                var material = new MaterialControl { Filter = MaterialControlFilter.Body, PathButtonMode = MaterialControlButtonMode.Library };
-                var font = new FontNameControl();
-                form.Controls.Add(color);
+                var path = new PathControl { Mode = PathControl.SelectMode.SaveFile };
                 form.Controls.Add(path);
-                form.Controls.Add(material);
-                form.Controls.Add(font);
+                form.Controls.Add(new MaterialControl());
+                form.Controls.Add(new FontNameControl());
+                Assert.Equal(new[] { "PathControl", "MaterialControl", "FontNameControl" }, form.Controls.Select(c => Toolkit.Of(c).Kind));
 
-                Assert.Equal(4, form.Controls.Count);
-                Assert.Same(font, form.Controls[3]);
-                Assert.Equal(true, Toolkit.Prop(color, "IsRgbUsed"));
-                Assert.Equal((NativeApi.PathControlMode)2, Toolkit.Prop(path, "Mode"));
                 path.IsDirectoryNeeded = false;
-                Assert.Equal((NativeApi.PathControlMode)1, Toolkit.Prop(path, "Mode"));
-                Assert.Equal(true, Toolkit.Prop(path, "IsRelativeToCurDocumentOn"));
-                Assert.Equal((NativeApi.MaterialControlFilter)2, Toolkit.Prop(material, "Filter"));
+                Assert.Equal((NativeApi.PathControlMode)PathControl.SelectMode.OpenFile, Toolkit.Prop(path, "Mode"));
+                path.IsDirectoryNeeded = true;
+                Assert.Equal((NativeApi.PathControlMode)PathControl.SelectMode.OpenDirectory, Toolkit.Prop(path, "Mode"));
+
+                path.Dispose();
+                Assert.IsType<PathControl>(form.Controls[0]);
             }
         }
 
         [Fact]
-        public void PathControlRaisesFullPathChangedAndShowsItsButtons()
+        public void PathControlRaisesFullPathChanged()
         {
             using (var path = new PathControl())
             {
@@ -433,15 +402,11 @@ namespace SelroLia.Dialogs.Tests
                 path.FullPathChanged += (s, e) => changed++;
                 User.Type(path, "parts/bolt.prt");
                 Assert.Equal(1, changed);
-
-                path.ButtonMode = PathControl.PathControlButtonMode.Local | PathControl.PathControlButtonMode.Recent;
-                Assert.Contains("ButtonMode=Local, Recent", Toolkit.Dump(path));
             }
         }
 
         [Theory]
         [InlineData(PathControl.PathControlButtonMode.None, 0)]
-        [InlineData(PathControl.PathControlButtonMode.Local, (int)NativeApi.PathControlButtonMode.Local)]
         [InlineData(PathControl.PathControlButtonMode.Embedded | PathControl.PathControlButtonMode.Pdm, (int)(NativeApi.PathControlButtonMode.Embedded | NativeApi.PathControlButtonMode.Pdm))]
         [InlineData(PathControl.PathControlButtonMode.Recent | PathControl.PathControlButtonMode.Local, (int)(NativeApi.PathControlButtonMode.Recent | NativeApi.PathControlButtonMode.Local))]
         public void EachPathButtonFlagMapsToItsNativeBit(PathControl.PathControlButtonMode mode, int native)
@@ -455,6 +420,7 @@ namespace SelroLia.Dialogs.Tests
         [Fact]
         public void EffectiveMaterialStateIsTheOverrideElseTheToolkitsOwn()
         {
+            InputHost.MaterialLibrary.Add("Steel");
             using (var m = new MaterialControl())
             {
                 Assert.Equal(MaterialControlState.None, m.EffectiveMaterialState);

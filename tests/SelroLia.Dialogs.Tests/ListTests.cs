@@ -308,6 +308,9 @@ namespace SelroLia.Dialogs.Tests
         [Fact]
         public void ListShowsACallersModelAndKeepsOnlyTheEditsItAccepts()
         {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            int before = Toolkit.LiveCount;
             var model = new Parts2();
             using (var list = new ListControl("model"))
             {
@@ -333,17 +336,25 @@ namespace SelroLia.Dialogs.Tests
 
                 list.Model = null;
                 Assert.Single(User.View(list));
+                list.Model = model;
+            }
+            using (var other = new ListControl("other"))
+            {
+                model.Append(new[] { "f", "6" });
+                Assert.Single(User.View(other));
             }
             model.Dispose();
+            Assert.Equal(before, Toolkit.LiveCount);
         }
 
         [Fact]
         public void ANativeListsOwnModelReachesTheListsItIsGivenTo()
         {
+            ListControlModel own;
             using (SimpleListControl parts = Parts())
             using (var mirror = new ListControl("mirror"))
             {
-                ListControlModel own = parts.Model;
+                own = parts.Model;
                 Assert.Equal(2, own.RowCount);
                 Assert.Equal(3, own.ColumnCount);
                 Assert.Equal("Bolt", own.GetData(0, 0, ListItemRole.DefaultRole));
@@ -358,6 +369,7 @@ namespace SelroLia.Dialogs.Tests
                 parts.RemoveRow(0);
                 Assert.Equal(3, User.View(mirror).Length);
             }
+            Assert.Equal(0, own.RowCount);
         }
 
         [Fact]

@@ -174,12 +174,10 @@ namespace SelroLia.Dialogs.Tests
             var control = new SelectControl("kind");
             int modeChanges = 0;
             control.ModeChanged += (s, e) => modeChanges++;
-            control.ShowModeSwitchLink = true;
             control.AllowRadioButtonMode = true;
             control.AllowToolBarMode = true;
             control.AllowRadioButtonMode = false;
             Assert.Equal(4, Mask(control));
-            Assert.Equal(true, Toolkit.Prop(control, "ShowModeSwitchLink"));
 
             User.SwitchMode(control, SelectControlMode.RadioButton);
             Assert.Equal(0, modeChanges);

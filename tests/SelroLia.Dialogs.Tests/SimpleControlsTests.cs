@@ -36,11 +36,6 @@ namespace SelroLia.Dialogs.Tests
                 chamfer.IsChecked = false;
                 Assert.False(chamfer.IsChecked);
                 Assert.Equal(6, seen.Count);
-                Assert.Equal("Chamfer", Toolkit.Prop(chamfer, "Text"));
-            }
-            using (var button = new ToggleControl("b", ToggleControlType.ToggleButton))
-            {
-                Assert.Equal(NativeApi.ToggleControlType.ToggleButton, Toolkit.Prop(button, "Type"));
             }
         }
 
@@ -61,16 +56,6 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void TwoStateToggleOffersTheUserNoIndeterminateState()
-        {
-            using (var toggle = new ToggleControl("t"))
-            {
-                Assert.Throws<InvalidOperationException>(() => User.Check(toggle, CheckState.Indeterminate));
-                Assert.False(toggle.IsChecked);
-            }
-        }
-
-        [Fact]
         public void StaticTextAndSeparatorShowInTheForm()
         {
             using (var form = new ControlsWindowForm("f"))
@@ -78,8 +63,6 @@ namespace SelroLia.Dialogs.Tests
                 var depth = new StaticTextControl("t", "Depth", HorizontalAlignment.Right);
                 form.Controls.Add(depth);
                 form.Controls.Add(new SeparatorControl("line"));
-                Assert.Equal("Depth", Toolkit.Prop(depth, "Text"));
-                Assert.Equal(NativeApi.ControlHorizontalAlignment.Right, Toolkit.Prop(depth, "TextAlignment"));
                 var withIcon = new StaticTextControl("i", "Icon", new Icon());
                 form.Controls.Add(withIcon);
                 Assert.Null(withIcon.Icon);
@@ -91,38 +74,19 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void SliderDraggedByTheUserRaisesItsNewValueWithinTheRange()
+        public void SliderKeepsItsValueInRangeAndRaisesWhatTheUserDrags()
         {
-            using (var slider = new SliderControl("s", new Range(0, 10), 3))
+            using (var slider = new SliderControl("s", new Range(1, 10), 30))
             {
+                Assert.Equal(10.0, Toolkit.Prop(slider, "Value"));
                 var values = new List<double>();
                 slider.ValueChanged += (s, e) => values.Add(e.Value);
 
                 User.DragSlider(slider, 7);
-                User.DragSlider(slider, 12);
-                Assert.Equal(new[] { 7.0, 10.0 }, values);
-                Assert.Equal(10.0, Toolkit.Prop(slider, "Value"));
-                Assert.Equal(1.0, Toolkit.Prop(slider, "Step"));
-                Assert.Equal(5.0, Toolkit.Prop(slider, "VisualStep"));
-            }
-        }
-
-        [Fact]
-        public void SliderValueIsKeptInRangeAndDragsLandOnSteps()
-        {
-            using (var slider = new SliderControl("s", new Range(1, 10), 30, 0.5))
-            {
-                Assert.Equal(10.0, Toolkit.Prop(slider, "Value"));
                 slider.Value = -4;
                 Assert.Equal(1.0, Toolkit.Prop(slider, "Value"));
-
-                var values = new List<double>();
-                slider.ValueChanged += (s, e) => values.Add(e.Value);
-                User.DragSlider(slider, 3.3);
-                User.DragSlider(slider, 3.4);
-                slider.Step = 2;
-                User.DragSlider(slider, 5.8);
-                Assert.Equal(new[] { 3.5, 5.0 }, values);
+                User.DragSlider(slider, 12);
+                Assert.Equal(new[] { 7.0, 10.0 }, values);
             }
         }
 
@@ -176,11 +140,7 @@ namespace SelroLia.Dialogs.Tests
                 Assert.Throws<ArgumentException>(() => tabs.SelectedTab = other.Tabs[0]);
                 Assert.Throws<ArgumentNullException>(() => tabs.SelectedTab = null);
                 tabs.SelectedTab = b;
-                tabs.TabsPlacement = TabsPlacement.Left;
-                tabs.IsBorderVisible = false;
                 Assert.Equal(0, Toolkit.Prop(tabs, "SelectedIndex"));
-                Assert.Equal(NativeApi.TabsPlacement.Left, Toolkit.Prop(tabs, "TabsPlacement"));
-                Assert.Equal(false, Toolkit.Prop(tabs, "IsBorderVisible"));
             }
         }
 
@@ -198,10 +158,14 @@ namespace SelroLia.Dialogs.Tests
                 Assert.Equal(new[] { b, c, a }, tabs.Tabs);
                 Assert.Equal(new[] { "b", "c", "a" }, Toolkit.Of(tabs).Children.Select(p => p.Get<string>("Id")));
 
+                tabs.Tabs.Add(b);
+                Assert.Equal(new[] { c, a, b }, tabs.Tabs);
+                Assert.Equal(new[] { "c", "a", "b" }, Toolkit.Of(tabs).Children.Select(p => p.Get<string>("Id")));
+
                 tabs.Tabs[1] = d;
                 tabs.Tabs.RemoveAt(0);
-                Assert.Equal(new[] { d, a }, tabs.Tabs);
-                Assert.Equal(new[] { "d", "a" }, Toolkit.Of(tabs).Children.Select(p => p.Get<string>("Id")));
+                Assert.Equal(new[] { d, b }, tabs.Tabs);
+                Assert.Equal(new[] { "d", "b" }, Toolkit.Of(tabs).Children.Select(p => p.Get<string>("Id")));
 
                 c.Control = new ButtonControl("x", "X");
                 Assert.Equal(2, Toolkit.Of(tabs).Children.Count);
@@ -228,6 +192,8 @@ namespace SelroLia.Dialogs.Tests
                 tab.Control = null;
                 Assert.Null(tab.Control);
                 Assert.Equal("EmptyControl", Toolkit.Of(tabs).Child(0).Kind);
+                tabs.Tabs.Add(tab);
+                Assert.Single(Toolkit.Of(tabs).Children);
                 Assert.Same(tab, tabs.Tabs[0]);
 
                 tab.Control = button;

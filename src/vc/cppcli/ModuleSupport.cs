@@ -13,10 +13,7 @@ namespace b
 	{
 		public ModuleLoadExceptionHandlerException(string message, Exception innerException, Exception nestedException) : base(message, innerException)
 		{
-			NestedException = nestedException;
 		}
-
-		public Exception NestedException { get; }
 	}
 
 	/// <summary>Runs the module's uninitializers when the domain unloads or the process exits.</summary>
