@@ -373,7 +373,7 @@ namespace SelroLia.Dialogs.Tests
         }
 
         [Fact]
-        public void PathMaterialAndFontControlsAreTheirOwnNativeKinds()
+        public void ColourPathMaterialAndFontControlsAreTheirOwnNativeKinds()
         {
             using (var form = new ControlsWindowForm("f"))
             {
@@ -381,7 +381,8 @@ namespace SelroLia.Dialogs.Tests
                 form.Controls.Add(path);
                 form.Controls.Add(new MaterialControl());
                 form.Controls.Add(new FontNameControl());
-                Assert.Equal(new[] { "PathControl", "MaterialControl", "FontNameControl" }, form.Controls.Select(c => Toolkit.Of(c).Kind));
+                form.Controls.Add(new ColorSelectControl());
+                Assert.Equal(new[] { "PathControl", "MaterialControl", "FontNameControl", "ColorSelectControl" }, form.Controls.Select(c => Toolkit.Of(c).Kind));
 
                 path.IsDirectoryNeeded = false;
                 Assert.Equal((NativeApi.PathControlMode)PathControl.SelectMode.OpenFile, Toolkit.Prop(path, "Mode"));
