@@ -151,6 +151,8 @@ namespace HostStandIn
 
         internal static string Format(double v) => v.ToString(CultureInfo.InvariantCulture);
 
+        private static bool IsNumber(string text, out double v) => double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out v);
+
         /// <summary>The selection stays inside the text.</summary>
         internal static void Select(NativeObject o, int start, int length)
         {
@@ -210,7 +212,7 @@ namespace HostStandIn
         internal static void Apply(NativeObject o, string original)
         {
             double v = 0;
-            if (IsNumeric(o) && !double.TryParse(Text(o), NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+            if (IsNumeric(o) && !IsNumber(Text(o), out v))
             {
                 o.Set("Text", original);
                 return;
@@ -268,7 +270,7 @@ namespace HostStandIn
                 throw new ArgumentOutOfRangeException(nameof(index));
             }
             double v = 0;
-            if (index >= 0 && IsNumeric(o) && !double.TryParse((string)list[index], NumberStyles.Float, CultureInfo.InvariantCulture, out v))
+            if (index >= 0 && IsNumeric(o) && !IsNumber((string)list[index], out v))
             {
                 return;
             }
