@@ -180,10 +180,13 @@ internal partial class Module1
     internal static unsafe void ListControl_SetButtonId(ListControl* p, int pos, string id) => SetListButtonProp((void*)ListButton(p, pos).Address, "Id", id, 108);
     internal static unsafe void ListControl_SetButtonToolTip(ListControl* p, int pos, string toolTip) => SetListButtonProp((void*)ListButton(p, pos).Address, "ToolTip", toolTip, 105);
     internal static unsafe void ListControl_SetButtonIcon(ListControl* p, int pos, bool hasIcon) => ListButton(p, pos).Set("HasIcon", hasIcon);
-    /// <summary>The host reads the button's texts again from its translations; the stand-in has none, so they stay.</summary>
+    /// <summary>The tooltip is read again from the host's translations, by the button's id.</summary>
     internal static unsafe void ListControl_ReloadButtonTranslation(ListControl* p, int pos)
     {
-        SetListButtonProp((void*)ListButton(p, pos).Address, "ToolTip", ListButton(p, pos).Get<string>("ToolTip"), 105);
+        if (InputHost.Translations.TryGetValue(ListButton(p, pos).Get<string>("Id") ?? "", out string text))
+        {
+            SetListButtonProp((void*)ListButton(p, pos).Address, "ToolTip", text, 105);
+        }
     }
     internal static unsafe bool BaseControl_GetEnabled(BaseControl* b) => Toolkit.Of(b).Get("IsEnabled", true);
     internal static unsafe void BaseControl_SetEnabled(BaseControl* b, bool v) => SetListButtonProp(b, "IsEnabled", v, 112);

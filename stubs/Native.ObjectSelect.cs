@@ -89,8 +89,14 @@ internal partial class Module1
     internal static unsafe void ObjectSelectControl_SetButtonEnabled(NativeApi.ObjectSelectControl* c, int pos, bool enabled) => SetButtonProperty(c, pos, "IsEnabled", enabled, 112);
     internal static unsafe void ObjectSelectControl_SetButtonAppearPressed(NativeApi.ObjectSelectControl* c, int pos, bool pressed) => SetButtonProperty(c, pos, "AppearPressed", pressed, 202);
     internal static unsafe void ObjectSelectControl_SetButtonIcon(NativeApi.ObjectSelectControl* c, int pos, Icon icon) => Button(c, pos).Set("Icon", icon);
-    /// <summary>The tooltip is translated again; the stand-in has no translations, so its text stays and only the notification goes.</summary>
-    internal static unsafe void ObjectSelectControl_ReloadButtonTranslation(NativeApi.ObjectSelectControl* c, int pos) => SetButtonProperty(c, pos, "ToolTip", Button(c, pos).Get<string>("ToolTip"), 105);
+    /// <summary>The tooltip is read again from the host's translations, by the button's id.</summary>
+    internal static unsafe void ObjectSelectControl_ReloadButtonTranslation(NativeApi.ObjectSelectControl* c, int pos)
+    {
+        if (InputHost.Translations.TryGetValue(Button(c, pos).Get<string>("Id") ?? "", out string text))
+        {
+            SetButtonProperty(c, pos, "ToolTip", text, 105);
+        }
+    }
     internal static unsafe ATL.AtlHandle* ObjectSelectControl_GetButtonId(NativeApi.ObjectSelectControl* c, int pos) => NewNativeString(Button(c, pos).Get<string>("Id"));
     internal static unsafe ATL.AtlHandle* ObjectSelectControl_GetButtonToolTip(NativeApi.ObjectSelectControl* c, int pos) => NewNativeString(Button(c, pos).Get<string>("ToolTip"));
     internal static unsafe bool ObjectSelectControl_GetButtonVisible(NativeApi.ObjectSelectControl* c, int pos) => Button(c, pos).Get("IsVisible", true);

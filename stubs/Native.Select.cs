@@ -14,9 +14,6 @@ internal partial class Module1
     // Codes of OnItemInfoChanged: which property of an item changed.
     private const uint ItemText = 1000, ItemHintText = 1001, ItemEnabled = 1007, ItemVisible = 1008, ItemId = 1010;
 
-    /// <summary>The host's translations of item ids (User.SetItemTranslation), read when an item's translation is reloaded.</summary>
-    internal static readonly Dictionary<string, string> SelectItemTranslations = new Dictionary<string, string>();
-
     private static unsafe NativeObject SelectItem(NativeApi.SelectControl* c, int pos) => (NativeObject)Toolkit.Of(c).List("Items")[pos];
 
     private static unsafe void SetSelectItemProp(NativeApi.SelectControl* c, int pos, string name, object v, uint code)
@@ -97,7 +94,7 @@ internal partial class Module1
     internal static unsafe void SelectControlReloadItemTranslation(NativeApi.SelectControl* c, int pos)
     {
         string id = SelectItem(c, pos).Get<string>("Id");
-        if (id != null && SelectItemTranslations.TryGetValue(id, out string text))
+        if (id != null && InputHost.Translations.TryGetValue(id, out string text))
         {
             SelectControlSetItemText(c, pos, text);
         }

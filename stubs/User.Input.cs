@@ -45,7 +45,7 @@ namespace HostStandIn
         /// <summary>The material names the host knows.</summary>
         public static readonly HashSet<string> MaterialLibrary = new HashSet<string>();
 
-        /// <summary>Translated tooltips of additional buttons, by button id.</summary>
+        /// <summary>The host's translations by id: the tooltips of input, list and object-select buttons and the texts of select items.</summary>
         public static readonly Dictionary<string, string> Translations = new Dictionary<string, string>();
 
         public static unsafe void AddButton(InputControlBase control, int pos, string id, string toolTip)

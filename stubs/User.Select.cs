@@ -43,12 +43,6 @@ namespace HostStandIn
             }
         }
 
-        /// <summary>The host's translation of an item id in the user's language.</summary>
-        public static void SetItemTranslation(string id, string text)
-        {
-            Module1.SelectItemTranslations[id] = text;
-        }
-
         /// <summary>The host itself (not the plug-in) inserts a native item.</summary>
         public static unsafe void HostInsertItem(SelectControl control, int pos, string id, string text)
         {

@@ -256,6 +256,9 @@ namespace SelroLia.Dialogs.Tests
                 Assert.Equal("MoveUp", moveUp.Id);
                 Assert.Equal(new[] { "MoveUp", "add" }, list.Buttons.Select(b => b.Id).ToArray());
                 Assert.Equal("Add a part", list.Buttons[1].ToolTip);
+                InputHost.Translations["add"] = "Hinzufügen";
+                add.ReloadTranslation();
+                Assert.Equal("Hinzufügen", list.Buttons[1].ToolTip);
             }
         }
 

@@ -278,6 +278,9 @@ namespace SelroLia.Dialogs.Tests
                 button.ToolTip = "Edit";
                 Assert.Equal("edit", button.Id);
                 Assert.Equal("Edit", button.ToolTip);
+                InputHost.Translations["edit"] = "Bearbeiten";
+                button.ReloadTranslation();
+                Assert.Equal("Bearbeiten", button.ToolTip);
 
                 User.PressButton(control, 0);
                 Assert.Equal(0, clicks);

@@ -162,7 +162,7 @@ namespace SelroLia.Dialogs.Tests
             Assert.Null(round.Control);
             Assert.Same(hex, control.Items[2]);
 
-            User.SetItemTranslation("hex", "Sechseck");
+            InputHost.Translations["hex"] = "Sechseck";
             hex.ReloadTranslation();
             Assert.Equal("Sechseck", hex.Text);
             control.Dispose();
