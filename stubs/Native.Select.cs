@@ -1,6 +1,5 @@
 // Stand-in of the CAD host's native UI toolkit (Select natives): not the host, only enough of it for this library's jobs to run.
 using System;
-using System.Collections.Generic;
 using HostStandIn;
 
 /// <summary>
