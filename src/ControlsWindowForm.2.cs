@@ -27,8 +27,7 @@ namespace SelroLia.Dialogs
     }
 
     /// <summary>
-    /// The host window of a property-bar form. Its size setters go through ExternalMethods, which
-    /// take the native handle as an IntPtr.
+    /// The host window of a property-bar form.
     /// </summary>
     public sealed class HostWnd : BaseControl
     {
@@ -41,11 +40,6 @@ namespace SelroLia.Dialogs
         {
             get { return KeepAliveAndReturnString(Module1.ReadNativeString(Module1.HostWnd_GetLabel(UiControl()), true)); }
             set { Module1.HostWnd_SetLabel(UiControl(), value); KeepAlive(); }
-        }
-
-        internal new unsafe IntPtr GetUiObject()
-        {
-            return (IntPtr)base.GetUiObject();
         }
     }
 

@@ -76,10 +76,9 @@ namespace SelroLia.Dialogs
             set
             {
                 var hostWnd = GetHostWnd();
-                // Written through the native UI object rather than the HostWnd property, so the
-                // getter reads back whatever the host reports. hostWnd is kept alive below so it
-                // cannot be collected while its handle is in use.
-                ExternalMethods.BaseControl_set_width(hostWnd.GetUiObject(), value);
+                // Written to the host window's minimum width, which the getter reads back. hostWnd
+                // is kept alive below so it cannot be collected while its handle is in use.
+                hostWnd.MinWidth = value;
                 GC.KeepAlive(hostWnd);
                 GC.KeepAlive(this);
             }
@@ -99,9 +98,9 @@ namespace SelroLia.Dialogs
             set
             {
                 var hostWnd = GetHostWnd();
-                // Same pattern as MinWidth: the value goes through the native handle, and hostWnd
+                // Same pattern as MinWidth: the value goes to the minimum height, and hostWnd
                 // stays reachable until the call returns.
-                ExternalMethods.BaseControl_set_height(hostWnd.GetUiObject(), value);
+                hostWnd.MinHeight = value;
                 GC.KeepAlive(hostWnd);
                 GC.KeepAlive(this);
             }
@@ -150,15 +149,13 @@ namespace SelroLia.Dialogs
 
         protected void Dispose(bool disposing)
         {
-            // Explicit disposal releases the inner form. The other path only defers to the base
-            // finalizer.
+            // Explicit disposal releases the inner form. The other path leaves the base finalizer
+            // to the runtime, which runs it on its own.
             if (disposing)
             {
                 DisposeCore();
                 return;
             }
-
-            base.Finalize();
         }
 
         public sealed override void Dispose()

@@ -92,15 +92,15 @@ namespace SelroLia.Dialogs
 			base.OnBeforeChildRemoved(pos);
 		}
 		/// <summary>
-		/// Only one tab entry is moved, even when count is larger than 1.
+		/// All count tab entries are moved, as the native children are.
 		/// </summary>
 		internal override void OnAfterChildrenMoved(int oldPos, int newPos, int count)
 		{
 			if (_underlyingTabs != null && !_blockNotifications)
 			{
-				Tab tab = _underlyingTabs[oldPos];
-				_underlyingTabs.RemoveAt(oldPos);
-				_underlyingTabs.Insert(newPos, tab);
+				List<Tab> tabs = _underlyingTabs.GetRange(oldPos, count);
+				_underlyingTabs.RemoveRange(oldPos, count);
+				_underlyingTabs.InsertRange(newPos, tabs);
 			}
 			base.OnAfterChildrenMoved(oldPos, newPos, count);
 		}

@@ -1,5 +1,5 @@
 // Stand-in of the CAD host's command API: the property-bar form base that the host's property
-// window shows. Not the host; it only holds the form's id and its dispose pattern.
+// window shows. Not the host; it only holds the form's id and its Dispose.
 using System;
 
 namespace SelroLia.Command
@@ -14,10 +14,6 @@ namespace SelroLia.Command
         public string Id { get; }
 
         public virtual void Dispose()
-        {
-        }
-
-        protected void Finalize()
         {
         }
     }

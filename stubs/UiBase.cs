@@ -1,5 +1,5 @@
-// Stand-in of the CAD host's native UI toolkit: the calls every control shares (UiBase, Native,
-// ExternalMethods) over the stand-in's object table. Not the host; no window is shown.
+// Stand-in of the CAD host's native UI toolkit: the calls every control shares (UiBase, Native)
+// over the stand-in's object table. Not the host; no window is shown.
 using System;
 using System.Linq;
 using HostStandIn;
@@ -157,11 +157,4 @@ internal static unsafe partial class UiBase
 internal static unsafe class Native
 {
     internal static void SelroLia_DisposeObject(NativeApi.ApiObject* obj) => Toolkit.ReleaseRef(Toolkit.Of(obj));
-}
-
-internal static class ExternalMethods
-{
-    /// <summary>The host window keeps the size it is given as its minimum.</summary>
-    internal static void BaseControl_set_width(IntPtr hostWnd, double width) => Toolkit.Of(hostWnd).Set("MinWidth", width);
-    internal static void BaseControl_set_height(IntPtr hostWnd, double height) => Toolkit.Of(hostWnd).Set("MinHeight", height);
 }

@@ -67,13 +67,13 @@ namespace HostStandIn
             Toolkit.Raise(o, "SelectedTabChanged", "value", index);
         }
 
-        /// <summary>Drags a tab to another place among the tabs; the selection stays on its page.</summary>
-        public static unsafe void MoveTab(TabControl tabs, int oldIndex, int newIndex)
+        /// <summary>Drags a tab (or count adjacent tabs) to another place among the tabs; the selection stays on its page.</summary>
+        public static unsafe void MoveTab(TabControl tabs, int oldIndex, int newIndex, int count = 1)
         {
             NativeObject o = Toolkit.Of(tabs);
             int selected = o.Get("SelectedIndex", -1);
             NativeObject selectedPage = selected >= 0 && selected < o.Children.Count ? o.Children[selected] : null;
-            UiBase.BaseControl_MoveChildren(Toolkit.Ptr<NativeApi.BaseControl>(o), oldIndex, newIndex, 1);
+            UiBase.BaseControl_MoveChildren(Toolkit.Ptr<NativeApi.BaseControl>(o), oldIndex, newIndex, count);
             if (selectedPage != null)
             {
                 o.Set("SelectedIndex", o.Children.IndexOf(selectedPage));

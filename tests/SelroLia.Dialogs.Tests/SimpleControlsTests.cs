@@ -157,6 +157,9 @@ namespace SelroLia.Dialogs.Tests
                 User.MoveTab(tabs, 0, 2);
                 Assert.Equal(new[] { b, c, a }, tabs.Tabs);
                 Assert.Equal(new[] { "b", "c", "a" }, Toolkit.Of(tabs).Children.Select(p => p.Get<string>("Id")));
+                User.MoveTab(tabs, 0, 1, 2);
+                Assert.Equal(new[] { a, b, c }, tabs.Tabs);
+                User.MoveTab(tabs, 1, 0, 2);
 
                 tabs.Tabs.Add(b);
                 Assert.Equal(new[] { c, a, b }, tabs.Tabs);
