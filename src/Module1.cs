@@ -12,12 +12,12 @@ internal partial class Module1 {
     /// has its buffer touched.
     /// </summary>
     internal static unsafe string ReadNativeString(ATL.AtlHandle* str) {
-        int num = CMenuItem_get_label_length((ATL.NativeStringData*)str);
+        int length = CMenuItem_get_label_length((ATL.NativeStringData*)str);
         string text;
-        if (num != 0) {
+        if (length != 0) {
             // The length is passed explicitly, so the native buffer does not need to be
-            // null-terminated for this copy; exactly num characters are read starting at index 0.
-            text = new string(CMenuItem_get_label_c_str((ATL.NativeStringData*)str), 0, num);
+            // null-terminated for this copy; exactly length characters are read starting at index 0.
+            text = new string(CMenuItem_get_label_c_str((ATL.NativeStringData*)str), 0, length);
         } else {
             text = string.Empty;
         }
@@ -106,13 +106,13 @@ internal partial class Module1 {
         DestroyBg(e);
     }
     /// <summary>
-    /// Destructor entry with a flags argument. Bit 0 of A_0 set means also free the 136-byte block;
-    /// otherwise only the destructor runs. For example, A_0 = 1 destroys and deletes, while A_0 = 0
+    /// Destructor entry with a flags argument. Bit 0 of flags set means also free the 136-byte block;
+    /// otherwise only the destructor runs. For example, flags = 1 destroys and deletes, while flags = 0
     /// destroys in place. The object pointer is returned either way, even after it has been freed.
     /// </summary>
-    internal static unsafe void* DeleteDefaultParameterControl(ObjectDefaultParameterControl* e, uint A_0) {
+    internal static unsafe void* DeleteDefaultParameterControl(ObjectDefaultParameterControl* e, uint flags) {
         DestroyDefaultParameterControl(e);
-        if ((A_0 & 1U) != 0U) {
+        if ((flags & 1U) != 0U) {
             @delete((void*)e, 136UL);
         }
         return e;
@@ -213,27 +213,27 @@ internal partial class Module1 {
     }
     internal static unsafe void DisposeControlFactory(SelroLia.Dialogs.ITfControlFactory* e) {
     }
-    internal static unsafe void AssignApToDk(std.ObjectHandle* _Obj, std.ArgHandleA* e, int* f) {
+    internal static unsafe void EmplaceFromArgHandleA(std.ObjectHandle* _Obj, std.ArgHandleA* e, int* f) {
         EmplaceObjectHandleA(_Obj, *e, f);
     }
-    internal static unsafe void AssignAqToDk(std.ObjectHandle* _Obj, std.ArgHandleB* e, NativeApi.Image.InternalDataResourceIcon* f) {
+    internal static unsafe void EmplaceFromArgHandleB(std.ObjectHandle* _Obj, std.ArgHandleB* e, NativeApi.Image.InternalDataResourceIcon* f) {
         EmplaceObjectHandleB(_Obj, *e, f);
     }
-    internal static unsafe void AssignArToDk(std.ObjectHandle* _Obj, std.ArgHandleC* e, std.PointerHolderE* f) {
+    internal static unsafe void EmplaceFromArgHandleC(std.ObjectHandle* _Obj, std.ArgHandleC* e, std.PointerHolderE* f) {
         EmplaceObjectHandleC(_Obj, *e, f);
     }
-    internal static unsafe void AssignAtToDk(std.ObjectHandle* _Obj, std.ArgHandleD* e, std.PointerHolderD* f) {
+    internal static unsafe void EmplaceFromArgHandleD(std.ObjectHandle* _Obj, std.ArgHandleD* e, std.PointerHolderD* f) {
         EmplaceObjectHandleD(_Obj, *e, f);
     }
-    internal static unsafe void AssignAuToDk(std.ObjectHandle* _Obj, std.ArgHandleE* e, ATL.AtlHandle* f) {
+    internal static unsafe void EmplaceFromArgHandleE(std.ObjectHandle* _Obj, std.ArgHandleE* e, ATL.AtlHandle* f) {
         EmplaceObjectHandleE(_Obj, *e, f);
     }
-    internal static unsafe void AssignAvToDk(std.ObjectHandle* _Obj, std.ArgHandleF* e, std.PointerHolderC* f) {
+    internal static unsafe void EmplaceFromArgHandleF(std.ObjectHandle* _Obj, std.ArgHandleF* e, std.PointerHolderC* f) {
         EmplaceObjectHandleF(_Obj, *e, f);
     }
-    internal static unsafe void* DeleteNativeBb(ATL.AtlHandle* e, uint A_0) {
+    internal static unsafe void* DeleteAtlHandle(ATL.AtlHandle* e, uint flags) {
         CMenuItem_finalizer(e);
-        if ((A_0 & 1U) != 0U) {
+        if ((flags & 1U) != 0U) {
             @delete((void*)e, 8UL);
         }
         return e;
@@ -559,16 +559,16 @@ internal partial class Module1 {
     internal static unsafe NativeApi.IRunnable* PassThroughIRunnable(NativeApi.IRunnable* e) {
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellZ* PassThroughGa(SelroLia.Dialogs.PointerCellZ* _Arg) {
+    internal static unsafe SelroLia.Dialogs.PointerCellZ* PassThroughActiveChangedStorage(SelroLia.Dialogs.PointerCellZ* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAF* PassThroughGc(SelroLia.Dialogs.PointerCellAF* _Arg) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAF* PassThroughFocusChangedStorage(SelroLia.Dialogs.PointerCellAF* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAO* PassThroughGe(SelroLia.Dialogs.PointerCellAO* _Arg) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAO* PassThroughLockedChangedStorage(SelroLia.Dialogs.PointerCellAO* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAE* PassThroughGg(SelroLia.Dialogs.PointerCellAE* _Arg) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAE* PassThroughContextMenuClickedStorage(SelroLia.Dialogs.PointerCellAE* _Arg) {
         return _Arg;
     }
     /// <summary>
@@ -579,40 +579,40 @@ internal partial class Module1 {
         *(long*)e = (long)_Ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAE* MoveGg(SelroLia.Dialogs.PointerCellAE* e, SelroLia.Dialogs.PointerCellAE* rhs) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAE* MoveContextMenuClickedStorage(SelroLia.Dialogs.PointerCellAE* e, SelroLia.Dialogs.PointerCellAE* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAO* MoveGe(SelroLia.Dialogs.PointerCellAO* e, SelroLia.Dialogs.PointerCellAO* rhs) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAO* MoveLockedChangedStorage(SelroLia.Dialogs.PointerCellAO* e, SelroLia.Dialogs.PointerCellAO* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAF* MoveGc(SelroLia.Dialogs.PointerCellAF* e, SelroLia.Dialogs.PointerCellAF* rhs) {
+    internal static unsafe SelroLia.Dialogs.PointerCellAF* MoveFocusChangedStorage(SelroLia.Dialogs.PointerCellAF* e, SelroLia.Dialogs.PointerCellAF* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellZ* MoveGa(SelroLia.Dialogs.PointerCellZ* e, SelroLia.Dialogs.PointerCellZ* rhs) {
+    internal static unsafe SelroLia.Dialogs.PointerCellZ* MoveActiveChangedStorage(SelroLia.Dialogs.PointerCellZ* e, SelroLia.Dialogs.PointerCellZ* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe void* DeleteMenuItem(NativeApi.MenuItem* e, uint A_0) {
+    internal static unsafe void* DeleteMenuItem(NativeApi.MenuItem* e, uint flags) {
         DestroyMenuItem(e);
-        if ((A_0 & 1U) != 0U) {
+        if ((flags & 1U) != 0U) {
             @delete((void*)e, 88UL);
         }
         return e;
     }
-    internal static unsafe void* DeleteMenuSeparator(NativeApi.MenuSeparator* e, uint A_0) {
+    internal static unsafe void* DeleteMenuSeparator(NativeApi.MenuSeparator* e, uint flags) {
         DestroyMenuSeparator(e);
-        if ((A_0 & 1U) != 0U) {
+        if ((flags & 1U) != 0U) {
             @delete((void*)e, 8UL);
         }
         return e;
@@ -888,12 +888,11 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The argument is copied into a local before it is handed to InitImageHandle, which
+    /// The argument is handed to InitImageHandle, which
     /// initialises e in place; e is then returned.
     /// </summary>
     internal static unsafe std.dp* MoveDpFromJi(std.dp* e, std.ji __param0) {
-        std.ji ji = __param0;
-        InitImageHandle((std.ImageHandleBase*)e, ji);
+        InitImageHandle((std.ImageHandleBase*)e, __param0);
         return e;
     }
 
