@@ -879,7 +879,7 @@ internal partial class Module1 {
             *(long*)e = 0L;
         }
     }
-    internal static unsafe void FreeIv(NativeApi.OwnedHandle* e) {
+    internal static unsafe void FreeOwnedHandle(NativeApi.OwnedHandle* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             FreeNativePointer((ulong*)ptr);
