@@ -104,7 +104,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe std.ImageHandleBase* AsPointerHolderB(std.ImageHandleBase* value) => value;
+	internal static unsafe std.ImageHandleBase* AsImageHandleBase(std.ImageHandleBase* value) => value;
 
 	internal static unsafe SelroLia.Dialogs.PointerCellAG* MoveNativeRefHandle(SelroLia.Dialogs.PointerCellAG* target, SelroLia.Dialogs.PointerCellAG* source)
 	{
@@ -617,13 +617,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void DispatchListItemState(NativeApi.ListItemState* state, NativeApi.ae.__l2.ButtonStateOwner* owner)
 	{
-		int index = *(int*)state;
+		int tag = *(int*)state;
 		// A negative tag means the state is already empty, so there is nothing to release.
-		if (index < 0)
+		if (tag < 0)
 			return;
 
 		// Tag 0 is handled here; every higher tag is passed down the chain of dispatchers.
-		if (index == 0)
+		if (tag == 0)
 			ResetListItemStateFirst(*(NativeApi.ListItemState**)owner);
 		else
 			DispatchListItemStateFromSecond(state, owner);
@@ -742,13 +742,13 @@ internal partial class Module1
 
 	internal static unsafe void DispatchListItemStateC(NativeApi.ListItemState* state, NativeApi.ae.__l2.ButtonStateOwner* owner)
 	{
-		int index = *(int*)state;
+		int tag = *(int*)state;
 		// Tag 4 also holds nothing to destroy and is only marked empty.
-		if (index == 4)
+		if (tag == 4)
 		{
 			ResetListItemStateB(*(NativeApi.ListItemState**)owner);
 		}
-		else if (index == 5)
+		else if (tag == 5)
 		{
 			GetImageStorage(state);
 			ReleaseListItemImage(*(NativeApi.ListItemState**)owner);
