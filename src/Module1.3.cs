@@ -28,22 +28,22 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyOwnerOj(SelroLia.Dialogs.PointerCellM* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellM* self)
     {
     }
     internal static unsafe void ReleaseNativeWindow(NativeApi.NativeWindowHandleFp* self)
     {
         eqd((NativeApi.NativeWindow*)self);
     }
-    internal static unsafe void ReleaseNativeWindowFq(NativeApi.NativeWindowHandleFq* self)
+    internal static unsafe void ReleaseNativeWindow(NativeApi.NativeWindowHandleFq* self)
     {
         eqd((NativeApi.NativeWindow*)self);
     }
     /// <summary>
-    /// Every ReleaseNativeHandle* variant follows the same rule: release only a non-zero slot, then
+    /// Every ReleaseNativeHandle overload follows the same rule: release only a non-zero slot, then
     /// zero it so a second call does nothing.
     /// </summary>
-    internal static unsafe void ReleaseNativeHandleOs(NativeApi.NativeHandleOs* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOs* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -122,7 +122,7 @@ partial class Module1
         }
         return window;
     }
-    internal static unsafe void ReleaseNativeHandleOo(NativeApi.NativeHandleOo* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOo* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -131,7 +131,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOm(NativeApi.NativeHandleOm* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOm* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -140,7 +140,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOl(NativeApi.NativeHandleOl* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOl* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -149,7 +149,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOp(NativeApi.NativeHandleOp* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOp* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -243,14 +243,14 @@ partial class Module1
         target.Free();
         *(void**)self = (void*)0;
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdOu(std.OwnedPointerA* self, std.StdSourceHolderOt* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderOt* _Right)
     {
         SelroLia.Dialogs.PointerCellN* moved = *(SelroLia.Dialogs.PointerCellN**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyOwnerOu(SelroLia.Dialogs.PointerCellN* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellN* self)
     {
     }
     internal static unsafe void InitNotifications(NativeApi.ObjectSelectControl.Notifications* self, NativeApi.ObjectSelectControl* control)
@@ -320,7 +320,7 @@ partial class Module1
     {
         ((SelroLia.Dialogs.ObjectSelectControlFilterSimple)SelroLia.Dialogs.UiObject.FromNative((NativeApi.ApiObject*)self)).ResetAnyObject();
     }
-    internal static unsafe void ReleaseNativeHandlePi(NativeApi.NativeHandlePi* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandlePi* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -329,7 +329,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandlePh(NativeApi.NativeHandlePh* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandlePh* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -338,7 +338,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandlePg(NativeApi.NativeHandlePg* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandlePg* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -347,7 +347,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOw(NativeApi.NativeHandleOw* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOw* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -356,7 +356,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOx(NativeApi.NativeHandleOx* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOx* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -365,7 +365,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ReleaseNativeHandleOv(NativeApi.NativeHandleOv* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleOv* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -464,62 +464,62 @@ partial class Module1
     {
         dlr(self);
     }
-    internal static unsafe void DestroyPointerHolderU(std.PointerHolderU* self)
+    internal static unsafe void DestroyPointerHolder(std.PointerHolderU* self)
     {
         dls(self);
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* ForwardPointerSk(SelroLia.Dialogs.EventStorageHolderPk* _Arg)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderPk* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAR* ForwardPointerSm(SelroLia.Dialogs.PointerCellAR* _Arg)
+    internal static unsafe SelroLia.Dialogs.PointerCellAR* ForwardEventStorage(SelroLia.Dialogs.PointerCellAR* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* ForwardPointerSo(SelroLia.Dialogs.EventStorageHolderPo* _Arg)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderPo* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAQ* ForwardPointerSq(SelroLia.Dialogs.PointerCellAQ* _Arg)
+    internal static unsafe SelroLia.Dialogs.PointerCellAQ* ForwardEventStorage(SelroLia.Dialogs.PointerCellAQ* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdQd(std.OwnedPointerA* self, std.StdSourceHolderQd* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderQd* _Right)
     {
         SelroLia.Dialogs.PointerCellP* moved = *(SelroLia.Dialogs.PointerCellP**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAQ* MoveAssignPq(SelroLia.Dialogs.PointerCellAQ* self, SelroLia.Dialogs.PointerCellAQ* rhs)
+    internal static unsafe SelroLia.Dialogs.PointerCellAQ* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAQ* self, SelroLia.Dialogs.PointerCellAQ* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* MoveAssignPo(SelroLia.Dialogs.EventStorageHolderPo* self, SelroLia.Dialogs.EventStorageHolderPo* rhs)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderPo* self, SelroLia.Dialogs.EventStorageHolderPo* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAR* MoveAssignPm(SelroLia.Dialogs.PointerCellAR* self, SelroLia.Dialogs.PointerCellAR* rhs)
+    internal static unsafe SelroLia.Dialogs.PointerCellAR* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAR* self, SelroLia.Dialogs.PointerCellAR* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* MoveAssignPk(SelroLia.Dialogs.EventStorageHolderPk* self, SelroLia.Dialogs.EventStorageHolderPk* rhs)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderPk* self, SelroLia.Dialogs.EventStorageHolderPk* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyQe(SelroLia.Dialogs.PointerCellP* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellP* self)
     {
     }
     internal static unsafe CTFObject** ForwardCTFObjectPointer(CTFObject** _Val)
@@ -571,7 +571,7 @@ partial class Module1
         }
         return GetToolBarModeNative(self);
     }
-    internal static unsafe void ReleaseNativeHandleQo(NativeApi.NativePtrHolder* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativePtrHolder* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -630,11 +630,11 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* ForwardEventStorageQv(SelroLia.Dialogs.EventStorageHolderQv* _Arg)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderQv* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAC* ForwardEventStorageQx(SelroLia.Dialogs.PointerCellAC* _Arg)
+    internal static unsafe SelroLia.Dialogs.PointerCellAC* ForwardEventStorage(SelroLia.Dialogs.PointerCellAC* _Arg)
     {
         return _Arg;
     }
@@ -654,14 +654,14 @@ partial class Module1
         }
         return GetWrapRadioButtonOrListBoxModeNative(self);
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAC* MoveAssignQx(SelroLia.Dialogs.PointerCellAC* self, SelroLia.Dialogs.PointerCellAC* rhs)
+    internal static unsafe SelroLia.Dialogs.PointerCellAC* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAC* self, SelroLia.Dialogs.PointerCellAC* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* MoveAssignQv(SelroLia.Dialogs.EventStorageHolderQv* self, SelroLia.Dialogs.EventStorageHolderQv* rhs)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderQv* self, SelroLia.Dialogs.EventStorageHolderQv* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -706,17 +706,17 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdRg(std.OwnedPointerA* self, std.StdSourceHolderRg* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderRg* _Right)
     {
         SelroLia.Dialogs.PointerCellR* moved = *(SelroLia.Dialogs.PointerCellR**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyRh(SelroLia.Dialogs.PointerCellR* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellR* self)
     {
     }
-    internal static unsafe void ReleaseNativeHandleRj(NativeApi.NativeBoxHolder* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeBoxHolder* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -742,28 +742,28 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* ForwardEventStorageRn(SelroLia.Dialogs.EventStorageHolderRn* _Arg)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderRn* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdRr(std.OwnedPointerA* self, std.StdSourceHolderRr* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderRr* _Right)
     {
         SelroLia.Dialogs.PointerCellT* moved = *(SelroLia.Dialogs.PointerCellT**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* MoveAssignRn(SelroLia.Dialogs.EventStorageHolderRn* self, SelroLia.Dialogs.EventStorageHolderRn* rhs)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderRn* self, SelroLia.Dialogs.EventStorageHolderRn* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyRs(SelroLia.Dialogs.PointerCellT* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellT* self)
     {
     }
-    internal static unsafe void ReleaseNativeHandleRt(NativeApi.NativeSlotHolder* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeSlotHolder* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -772,17 +772,17 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdRv(std.OwnedPointerA* self, std.StdSourceHolderRv* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderRv* _Right)
     {
         SelroLia.Dialogs.PointerCellU* moved = *(SelroLia.Dialogs.PointerCellU**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyRw(SelroLia.Dialogs.PointerCellU* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellU* self)
     {
     }
-    internal static unsafe void ReleaseNativeHandleRx(NativeApi.NativeCellHolder* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeCellHolder* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -808,28 +808,28 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* ForwardEventStorageSa(SelroLia.Dialogs.EventStorageHolderSa* _Arg)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderSa* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdSe(std.OwnedPointerA* self, std.StdSourceHolderSe* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderSe* _Right)
     {
         SelroLia.Dialogs.PointerCellV* moved = *(SelroLia.Dialogs.PointerCellV**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* MoveAssignSa(SelroLia.Dialogs.EventStorageHolderSa* self, SelroLia.Dialogs.EventStorageHolderSa* rhs)
+    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderSa* self, SelroLia.Dialogs.EventStorageHolderSa* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroySf(SelroLia.Dialogs.PointerCellV* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellV* self)
     {
     }
-    internal static unsafe void ReleaseNativeHandleSh(NativeApi.NativeValueHolder* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeValueHolder* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -855,28 +855,28 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAD* ForwardEventStorageSl(SelroLia.Dialogs.PointerCellAD* _Arg)
+    internal static unsafe SelroLia.Dialogs.PointerCellAD* ForwardEventStorage(SelroLia.Dialogs.PointerCellAD* _Arg)
     {
         return _Arg;
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdSp(std.OwnedPointerA* self, std.StdSourceHolderSp* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderSp* _Right)
     {
         SelroLia.Dialogs.PointerCellW* moved = *(SelroLia.Dialogs.PointerCellW**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAD* MoveAssignSl(SelroLia.Dialogs.PointerCellAD* self, SelroLia.Dialogs.PointerCellAD* rhs)
+    internal static unsafe SelroLia.Dialogs.PointerCellAD* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAD* self, SelroLia.Dialogs.PointerCellAD* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroySq(SelroLia.Dialogs.PointerCellW* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellW* self)
     {
     }
-    internal static unsafe void ReleaseNativeHandleSr(NativeApi.NativeHandleSr* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleSr* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -885,14 +885,14 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdSt(std.OwnedPointerA* self, std.StdSourceHolderSt* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderSt* _Right)
     {
         SelroLia.Dialogs.PointerCellX* moved = *(SelroLia.Dialogs.PointerCellX**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroySu(SelroLia.Dialogs.PointerCellX* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellX* self)
     {
     }
     /// <summary>
@@ -922,7 +922,7 @@ partial class Module1
         }
         throw new NotImplementedException("Invalid enum mapping");
     }
-    internal static unsafe void ReleaseNativeHandleSv(NativeApi.NativeHandleSv* self)
+    internal static unsafe void ReleaseNativeHandle(NativeApi.NativeHandleSv* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         if (handle != (nint)0)
@@ -931,14 +931,14 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe std.OwnedPointerA* MoveConstructStdSz(std.OwnedPointerA* self, std.StdSourceHolderSz* _Right)
+    internal static unsafe std.OwnedPointerA* MoveConstructStdHolder(std.OwnedPointerA* self, std.StdSourceHolderSz* _Right)
     {
         SelroLia.Dialogs.PointerCellY* moved = *(SelroLia.Dialogs.PointerCellY**)_Right;
         *(void**)_Right = (void*)0;
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe void DestroyTa(SelroLia.Dialogs.PointerCellY* self)
+    internal static unsafe void DestroyOwner(SelroLia.Dialogs.PointerCellY* self)
     {
     }
     /// <summary>
