@@ -63,7 +63,7 @@ partial class Module1
         {
             return (System.Windows.Forms.Control)GCHandle.FromIntPtr((IntPtr)handle).Target;
         }
-        return (System.Windows.Forms.Control)null;
+        return null;
     }
     /// <summary>
     /// Passes shouldDispose false, so the managed control outlives the handle. The GCHandle is
@@ -71,7 +71,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void ClearControlHandle(NativeApi.ControlHandle* self)
     {
-        SetControlHandle(self, (System.Windows.Forms.Control)null, shouldDispose: false);
+        SetControlHandle(self, null, shouldDispose: false);
     }
     /// <summary>
     /// A positive depth is passed on as depth - 1. A depth of zero or less takes the other branch
@@ -100,14 +100,14 @@ partial class Module1
         {
             return (System.Windows.FrameworkElement)GCHandle.FromIntPtr((IntPtr)handle).Target;
         }
-        return (System.Windows.FrameworkElement)null;
+        return null;
     }
     /// <summary>
     /// Detaches without disposing. The GCHandle is freed and the slot zeroed.
     /// </summary>
     internal static unsafe void ClearElementHandle(NativeApi.ElementHandle* self)
     {
-        SetElementHandle(self, (System.Windows.FrameworkElement)null, shouldDispose: false);
+        SetElementHandle(self, null, shouldDispose: false);
     }
     internal static unsafe ATL.AtlHandle* FindAncestorWindow(NativeApi.NativeWindowHandleFp* self, int depth)
     {
@@ -172,7 +172,7 @@ partial class Module1
         {
             if (newTarget != null)
             {
-                pointer = GCHandle.ToIntPtr(GCHandle.Alloc((object)newTarget)).ToPointer();
+                pointer = GCHandle.ToIntPtr(GCHandle.Alloc(newTarget)).ToPointer();
                 *(void**)self = pointer;
             }
             return;
@@ -197,7 +197,7 @@ partial class Module1
         {
             // Retargeting reuses the existing handle, so the pointer stored in the native slot
             // stays valid.
-            target.Target = (object)newTarget;
+            target.Target = newTarget;
             return;
         }
         // Only after Free is the slot zeroed, which keeps the slot from holding a stale handle
@@ -216,9 +216,9 @@ partial class Module1
         GCHandle target;
         if (handle == (nint)0)
         {
-            if ((object)newTarget != null)
+            if (newTarget != null)
             {
-                pointer = GCHandle.ToIntPtr(GCHandle.Alloc((object)newTarget)).ToPointer();
+                pointer = GCHandle.ToIntPtr(GCHandle.Alloc(newTarget)).ToPointer();
                 *(void**)self = pointer;
             }
             return;
@@ -235,9 +235,9 @@ partial class Module1
                 disposable.Dispose();
             }
         }
-        if ((object)newTarget != null)
+        if (newTarget != null)
         {
-            target.Target = (object)newTarget;
+            target.Target = newTarget;
             return;
         }
         target.Free();
@@ -549,7 +549,7 @@ partial class Module1
     /// </summary>
     internal static unsafe NativeApi.SelectControlMode GetSelectControlModeNative(SelroLia.Dialogs.WordRecord* self)
     {
-        if (*(int*)self == 0)
+        if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.ComboBox)
         {
             return NativeApi.SelectControlMode.SCM_COMBOBOX;
         }
@@ -565,7 +565,7 @@ partial class Module1
     }
     internal static unsafe NativeApi.SelectControlMode GetRadioButtonModeNative(SelroLia.Dialogs.WordRecord* self)
     {
-        if (*(int*)self == 1)
+        if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.RadioButton)
         {
             return NativeApi.SelectControlMode.SCM_RADIOBUTTON;
         }
@@ -590,7 +590,7 @@ partial class Module1
     }
     internal static unsafe NativeApi.SelectControlMode GetToolBarModeNative(SelroLia.Dialogs.WordRecord* self)
     {
-        if (*(int*)self == 2)
+        if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.ToolBar)
         {
             return NativeApi.SelectControlMode.SCM_TOOLBAR;
         }
@@ -648,7 +648,7 @@ partial class Module1
     }
     internal static unsafe NativeApi.SelectControlMode GetWrapToolBarModeNative(SelroLia.Dialogs.WordRecord* self)
     {
-        if (*(int*)self == 4)
+        if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.WrapToolBar)
         {
             return NativeApi.SelectControlMode.SCM_WRAP_TOOLBAR;
         }
@@ -690,9 +690,9 @@ partial class Module1
     {
         switch (*(int*)self)
         {
-            case 5:
+            case (int)SelroLia.Dialogs.SelectControlMode.WrapRadioButton:
                 return NativeApi.SelectControlMode.SCM_WRAP_RADIOBUTTON;
-            case 3:
+            case (int)SelroLia.Dialogs.SelectControlMode.ListBox:
                 return NativeApi.SelectControlMode.SCM_LISTBOX;
         }
         throw new NotImplementedException("Invalid enum mapping");
@@ -975,7 +975,7 @@ partial class Module1
     /// </summary>
     internal static unsafe SelroLia.Dialogs.Icon GetIconFromImage(NativeApi.Image* icon)
     {
-        if (!((eqh((std.ImageHandleBase*)icon) == 0) ? true : false))
+        if (eqh((std.ImageHandleBase*)icon) != 0)
         {
             return new SelroLia.Dialogs.Icon();
         }
@@ -986,7 +986,7 @@ partial class Module1
     /// </summary>
     internal static int GetMaxValue()
     {
-        return 2147483647;
+        return int.MaxValue;
     }
     internal static unsafe char* GetCharPointer(std.CharPointerHolder* self)
     {
