@@ -207,30 +207,30 @@ internal partial class Module1
 	internal unsafe static SelroLia.Command.FragmentPropertiesWindowForm GetFragmentPropertiesForm(tn* self)
 	{
 		// The slot holds a GCHandle as a raw 64-bit value, and a zero slot is not a valid handle.
-		IntPtr target = new IntPtr(*(long*)self);
-		GCHandle gCHandle = GCHandle.FromIntPtr(target);
-		return (SelroLia.Command.FragmentPropertiesWindowForm)gCHandle.Target;
+		IntPtr pointer = new IntPtr(*(long*)self);
+		GCHandle handle = GCHandle.FromIntPtr(pointer);
+		return (SelroLia.Command.FragmentPropertiesWindowForm)handle.Target;
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal unsafe static void FreeGcHandle(tn* self)
 	{
-		IntPtr target = new IntPtr(*(long*)self);
-		GCHandle gCHandle = GCHandle.FromIntPtr(target);
+		IntPtr pointer = new IntPtr(*(long*)self);
+		GCHandle handle = GCHandle.FromIntPtr(pointer);
 		// The slot is zeroed after Free so a second Free or read hits zero, not a freed handle.
-		gCHandle.Free();
+		handle.Free();
 		*(long*)self = 0L;
 	}
 
 	[SpecialName]
-	internal unsafe static tn* CloneGcHandle(tn* self, tn* r)
+	internal unsafe static tn* CloneGcHandle(tn* self, tn* source)
 	{
 		// Allocates a new handle to the same target, so source and copy each own and free their
 		// own handle.
-		IntPtr target = new IntPtr(*(long*)r);
-		GCHandle gCHandle = (GCHandle)target;
-		IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(gCHandle.Target));
+		IntPtr pointer = new IntPtr(*(long*)source);
+		GCHandle handle = (GCHandle)pointer;
+		IntPtr intPtr = GCHandle.ToIntPtr(GCHandle.Alloc(handle.Target));
 		*(long*)self = (long)intPtr.ToPointer();
 		return self;
 	}
@@ -327,9 +327,9 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void SwapGeometricMethod(EGeometricMethod* _Left, EGeometricMethod* _Right)
 	{
-		EGeometricMethod eGeometricMethod = (EGeometricMethod)(*(int*)_Left);
+		EGeometricMethod left = (EGeometricMethod)(*(int*)_Left);
 		*(int*)_Left = *(int*)_Right;
-		*(int*)_Right = (int)eGeometricMethod;
+		*(int*)_Right = (int)left;
 	}
 
 	/// <summary>
@@ -343,9 +343,9 @@ internal partial class Module1
 	internal unsafe static void SwapUlongValues(ulong* _Left, ulong* _Right)
 	{
 		// Swaps the two 64-bit values through a temporary.
-		ulong num = (ulong)(*(long*)_Left);
+		ulong left = (ulong)(*(long*)_Left);
 		*(long*)_Left = *(long*)_Right;
-		*(long*)_Right = (long)num;
+		*(long*)_Right = (long)left;
 	}
 
 	internal unsafe static void ReleaseRefCountBase(std._Ref_count_base* self)
@@ -612,18 +612,18 @@ internal partial class Module1
 	internal unsafe static string GetNativeErrorMessage(va* self)
 	{
 		// The error handle must come from AllocateErrorHandle before it is read or set.
-		IntPtr target = new IntPtr(*(long*)self);
-		GCHandle gCHandle = GCHandle.FromIntPtr(target);
-		return (string)gCHandle.Target;
+		IntPtr pointer = new IntPtr(*(long*)self);
+		GCHandle handle = GCHandle.FromIntPtr(pointer);
+		return (string)handle.Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static va* SetNativeErrorMessage(va* self, string t)
+	internal unsafe static va* SetNativeErrorMessage(va* self, string message)
 	{
-		IntPtr target = new IntPtr(*(long*)self);
-		GCHandle gCHandle = GCHandle.FromIntPtr(target);
-		gCHandle.Target = t;
+		IntPtr pointer = new IntPtr(*(long*)self);
+		GCHandle handle = GCHandle.FromIntPtr(pointer);
+		handle.Target = message;
 		return self;
 	}
 
@@ -631,9 +631,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal unsafe static void FreeErrorHandle(va* self)
 	{
-		IntPtr target = new IntPtr(*(long*)self);
-		GCHandle gCHandle = GCHandle.FromIntPtr(target);
-		gCHandle.Free();
+		IntPtr pointer = new IntPtr(*(long*)self);
+		GCHandle handle = GCHandle.FromIntPtr(pointer);
+		handle.Free();
 		*(long*)self = 0L;
 	}
 
@@ -650,7 +650,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ValueType GetCdeValue()
+	internal unsafe static ValueType GetLockHandle()
 	{
 		if (lockHandle != null)
 		{
@@ -663,7 +663,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void SetCdeValue(object value)
+	internal unsafe static void SetLockObject(object value)
 	{
 		lockHandle = null;
 		dxq(value);
@@ -672,7 +672,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool HasCdeValue()
+	internal static bool HasLockObject()
 	{
 		int result;
 		if (dxr() != null)
@@ -683,7 +683,7 @@ internal partial class Module1
 		{
 			result = 0;
 		}
-		return (byte)result != 0;
+		return result != 0;
 	}
 
 	[DebuggerStepThrough]
@@ -691,9 +691,9 @@ internal partial class Module1
 	internal static void IncrementAtexitDepth()
 	{
 		// The lock object is created on first use, and the depth is reset together with it.
-		if (!HasCdeValue())
+		if (!HasLockObject())
 		{
-			SetCdeValue(new object());
+			SetLockObject(new object());
 			atexitDepth = 0;
 		}
 		atexitDepth++;
@@ -712,14 +712,14 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static void EnterCdeLock()
+	internal static void EnterLock()
 	{
 		Monitor.Enter(dxr());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static void ExitCdeLock()
+	internal static void ExitLock()
 	{
 		Monitor.Exit(dxr());
 	}
@@ -727,14 +727,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool TryEnterCdeLock()
+	internal static bool TryEnterLock()
 	{
 		// Only locks when the lock object exists, and the result tells the caller whether
-		// ExitCdeLock must follow.
+		// ExitLock must follow.
 		bool result = false;
-		if (HasCdeValue())
+		if (HasLockObject())
 		{
-			EnterCdeLock();
+			EnterLock();
 			result = true;
 		}
 		return result;
@@ -743,12 +743,12 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool TryExitCdeLock()
+	internal static bool TryExitLock()
 	{
 		bool result = false;
-		if (HasCdeValue())
+		if (HasLockObject())
 		{
-			ExitCdeLock();
+			ExitLock();
 			result = true;
 		}
 		return result;
@@ -757,10 +757,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static bool IncrementAndCheckCde()
+	internal static bool IncrementAndCheckLock()
 	{
 		IncrementAtexitDepth();
-		return HasCdeValue();
+		return HasLockObject();
 	}
 
 	[SecurityCritical]
@@ -775,7 +775,7 @@ internal partial class Module1
 	internal unsafe static int _initatexit_m()
 	{
 		int result = 0;
-		if (IncrementAndCheckCde())
+		if (IncrementAndCheckLock())
 		{
 			// 256 bytes hold 32 entries of 8-byte function pointers, which matches the size of 32.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
@@ -794,7 +794,7 @@ internal partial class Module1
 	internal unsafe static int _initatexit_app_domain()
 	{
 		// Unlike _initatexit_m, this always returns 1, even when the table is not allocated.
-		if (IncrementAndCheckCde())
+		if (IncrementAndCheckLock())
 		{
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
