@@ -21,7 +21,7 @@ partial class Module1
     /// Move assignment. The old value in self is overwritten without being released, so callers
     /// must make sure self is empty or already released first.
     /// </summary>
-    internal static unsafe SelroLia.Dialogs.PointerCellAP* MoveAssignOwner(SelroLia.Dialogs.PointerCellAP* self, SelroLia.Dialogs.PointerCellAP* rhs)
+    internal static unsafe SelroLia.Dialogs.PointerCellAP* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAP* self, SelroLia.Dialogs.PointerCellAP* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
