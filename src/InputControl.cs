@@ -50,10 +50,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.InputControl_IsUserValue((NativeApi.InputControlBase*)GetUiObject());
+                    bool result = Module1.InputControl_IsUserValue((NativeApi.InputControlBase*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -183,10 +183,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    int __retval = Module1.InputControl_GetCurrentValueListIndex((NativeApi.InputControlBase*)GetUiObject());
+                    int result = Module1.InputControl_GetCurrentValueListIndex((NativeApi.InputControlBase*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
 
@@ -232,10 +232,10 @@ namespace SelroLia.Dialogs
 
         unsafe internal int GetValueListItemCount()
         {
-            int __retval = Module1.InputControl_GetValueListItemCount((NativeApi.InputControlBase*)GetUiObject());
+            int result = Module1.InputControl_GetValueListItemCount((NativeApi.InputControlBase*)GetUiObject());
             KeepAlive();
             GC.KeepAlive(this);
-            return __retval;
+            return result;
         }
 
         unsafe internal void RemoveValueListItem(int pos)
@@ -312,9 +312,9 @@ namespace SelroLia.Dialogs
             {
                 if (button is InputControlButton buttonItem)
                 {
-                    int retval = _underlyingButtons.IndexOf(buttonItem);
+                    int index = _underlyingButtons.IndexOf(buttonItem);
                     GC.KeepAlive(this);
-                    return retval;
+                    return index;
                 }
             }
 
@@ -346,10 +346,10 @@ namespace SelroLia.Dialogs
                 }
             }
 
-            string __retval = Module1.ReadNativeString(Module1.InputControl_GetAdditionalButtonToolTip((NativeApi.InputControlBase*)GetUiObject(), pos), false);
+            string result = Module1.ReadNativeString(Module1.InputControl_GetAdditionalButtonToolTip((NativeApi.InputControlBase*)GetUiObject(), pos), false);
             KeepAlive();
             GC.KeepAlive(this);
-            return __retval;
+            return result;
         }
 
         /// <summary>
@@ -410,10 +410,10 @@ namespace SelroLia.Dialogs
                     }
                 }
 
-                bool __retval = Module1.InputControl_IsAdditionalButtonVisible((NativeApi.InputControlBase*)GetUiObject(), pos);
+                bool result = Module1.InputControl_IsAdditionalButtonVisible((NativeApi.InputControlBase*)GetUiObject(), pos);
                 KeepAlive();
                 GC.KeepAlive(this);
-                return __retval;
+                return result;
             }
         }
 
@@ -484,10 +484,10 @@ namespace SelroLia.Dialogs
                     }
                 }
 
-                bool __retval = Module1.InputControl_IsAdditionalButtonEnabled((NativeApi.InputControlBase*)GetUiObject(), pos);
+                bool result = Module1.InputControl_IsAdditionalButtonEnabled((NativeApi.InputControlBase*)GetUiObject(), pos);
                 KeepAlive();
                 GC.KeepAlive(this);
-                return __retval;
+                return result;
             }
         }
 
@@ -509,10 +509,10 @@ namespace SelroLia.Dialogs
                 }
             }
 
-            string __retval = Module1.ReadNativeString(Module1.InputControl_GetAdditionalButtonId((NativeApi.InputControlBase*)GetUiObject(), pos), false);
+            string result = Module1.ReadNativeString(Module1.InputControl_GetAdditionalButtonId((NativeApi.InputControlBase*)GetUiObject(), pos), false);
             KeepAlive();
             GC.KeepAlive(this);
-            return __retval;
+            return result;
         }
 
         internal virtual unsafe void ReloadAdditionalButtonTranslation(int pos)
@@ -622,10 +622,10 @@ namespace SelroLia.Dialogs
         {
             if (_underlyingButtons == null)
             {
-                int cnt = GetAdditionalButtonCount();
+                int count = GetAdditionalButtonCount();
                 _underlyingButtons = new List<InputControlButton>();
-                _underlyingButtons.Capacity = cnt;
-                for (int i = 0; i < cnt; ++i)
+                _underlyingButtons.Capacity = count;
+                for (int i = 0; i < count; ++i)
                 {
                     _underlyingButtons.Insert(i, null);
                 }
@@ -683,10 +683,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    double __retval = Module1.NumericInputControl_GetClampedValue((NativeApi.NumericInputControl*)GetUiObject());
+                    double result = Module1.NumericInputControl_GetClampedValue((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -697,10 +697,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.NumericInputControl_HasValue((NativeApi.NumericInputControl*)GetUiObject());
+                    bool result = Module1.NumericInputControl_HasValue((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -711,10 +711,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.NumericInputControl_IsValueInRange((NativeApi.NumericInputControl*)GetUiObject());
+                    bool result = Module1.NumericInputControl_IsValueInRange((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -854,10 +854,10 @@ namespace SelroLia.Dialogs
         {
             unsafe
             {
-                bool __retval = Module1.NumericInputControl_CanUserIncrement((NativeApi.NumericInputControl*)GetUiObject(), forward);
+                bool result = Module1.NumericInputControl_CanUserIncrement((NativeApi.NumericInputControl*)GetUiObject(), forward);
                 KeepAlive();
                 GC.KeepAlive(this);
-                return __retval;
+                return result;
             }
         }
 
@@ -961,10 +961,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.NumericInputControl_CanIncrement((NativeApi.NumericInputControl*)GetUiObject());
+                    bool result = Module1.NumericInputControl_CanIncrement((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -996,10 +996,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.NumericInputControl_CanDecrement((NativeApi.NumericInputControl*)GetUiObject());
+                    bool result = Module1.NumericInputControl_CanDecrement((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -1043,10 +1043,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    bool __retval = Module1.NumericInputControl_HasDefaultValue((NativeApi.NumericInputControl*)GetUiObject());
+                    bool result = Module1.NumericInputControl_HasDefaultValue((NativeApi.NumericInputControl*)GetUiObject());
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
@@ -1306,10 +1306,10 @@ namespace SelroLia.Dialogs
             {
                 unsafe
                 {
-                    MaterialControlState __retval = (MaterialControlState)(Module1.MaterialControl_GetEffectiveMaterialState((NativeApi.MaterialControl*)GetUiObject()));
+                    MaterialControlState result = (MaterialControlState)(Module1.MaterialControl_GetEffectiveMaterialState((NativeApi.MaterialControl*)GetUiObject()));
                     KeepAlive();
                     GC.KeepAlive(this);
-                    return __retval;
+                    return result;
                 }
             }
         }
