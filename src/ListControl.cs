@@ -594,12 +594,12 @@ namespace SelroLia.Dialogs
         /// </summary>
         internal virtual int GetIndexOfButton(ToolButton button)
         {
-            ListControlButton baseButton;
-            if (_underlyingButtons != null && (baseButton = button as ListControlButton) != null)
+            ListControlButton listButton;
+            if (_underlyingButtons != null && (listButton = button as ListControlButton) != null)
             {
                 // IndexOf compares references, so only the exact wrapper cached by GetButton
                 // matches; a separate wrapper for the same native button gives -1.
-                int result = _underlyingButtons.IndexOf(baseButton);
+                int result = _underlyingButtons.IndexOf(listButton);
                 GC.KeepAlive(this);
                 return result;
             }

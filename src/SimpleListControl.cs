@@ -265,9 +265,9 @@ namespace SelroLia.Dialogs
             // reports one, so null means "no check box" rather than "unchecked".
             if (Module1.SimpleListControl_HasCheckState(UiControl(), row, column))
             {
-                // The native state goes through ConvertCheckState before the cast, so the managed
+                // The native state goes through ConvertCheckState, so the managed
                 // and native enum values do not need to line up one to one.
-                result = (CheckState)Module1.ConvertCheckState(Module1.SimpleListControl_GetCheckState(UiControl(), row, column));
+                result = Module1.ConvertCheckState(Module1.SimpleListControl_GetCheckState(UiControl(), row, column));
             }
             // Unlike the sibling getters, no GC.KeepAlive(this) follows, so the object is kept
             // alive only by the KeepAlive call.
@@ -389,13 +389,13 @@ namespace SelroLia.Dialogs
             }
             for (int i = 0; i < colCount; ++i)
             {
-                object o;
+                object header;
                 if (content != null)
-                    o = content[i];
+                    header = content[i];
                 else
-                    o = null;
+                    header = null;
                 // With null content each header is set to null, which clears all headers.
-                SetHeader(i, o);
+                SetHeader(i, header);
             }
             GC.KeepAlive(this);
         }
