@@ -158,7 +158,7 @@ namespace SelroLia.Dialogs
             {
                 try
                 {
-                    _DisposeObject_BaseControl_External();
+                    UnsubscribeOnDispose();
                 }
                 finally
                 {
@@ -169,7 +169,7 @@ namespace SelroLia.Dialogs
             {
                 try
                 {
-                    _DisposeObject_BaseControl_Internal();
+                    UnsubscribeOnFinalize();
                 }
                 finally
                 {
@@ -178,7 +178,7 @@ namespace SelroLia.Dialogs
             }
         }
 
-        private void _DisposeObject_BaseControl_External()
+        private void UnsubscribeOnDispose()
         {
             // Unsubscribing needs a live native object; once it has already been released, only
             // the base cleanup runs.
@@ -187,7 +187,7 @@ namespace SelroLia.Dialogs
                 UnsubscribeBase();
             }
         }
-        private void _DisposeObject_BaseControl_Internal()
+        private void UnsubscribeOnFinalize()
         {
             if (HasUiObject())
             {

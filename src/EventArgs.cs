@@ -73,7 +73,7 @@ namespace SelroLia.Dialogs
     /// One managed handler per event, together with the control it belongs to and the native id
     /// needed to unregister it.
     /// </summary>
-    internal class EventStorage<GTEventArgs> where GTEventArgs : BaseEventArgs
+    internal class EventStorage<TEventArgs> where TEventArgs : BaseEventArgs
     {
         internal EventStorage()
         {
@@ -81,7 +81,7 @@ namespace SelroLia.Dialogs
             this.control = null;
         }
 
-        public EventHandler<GTEventArgs> handler;
+        public EventHandler<TEventArgs> handler;
         public BaseControl control;
         /// <summary>
         /// Native-side registration id used on unsubscribe; its value is opaque to managed code.

@@ -18,13 +18,13 @@ unsafe internal struct OwnedHandle
 	/// destination already held is overwritten, not released.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	public static void MoveAssign(OwnedHandle* this_, OwnedHandle* other)
+	public static void MoveAssign(OwnedHandle* destination, OwnedHandle* source)
 	{
-		if (this_ != null)
+		if (destination != null)
 		{
-		    long p = other->_handle;
-		    other->_handle = 0;
-		    this_->_handle = p;
+		    long p = source->_handle;
+		    source->_handle = 0;
+		    destination->_handle = p;
 		}
 	}
 
@@ -32,13 +32,13 @@ unsafe internal struct OwnedHandle
 	/// Releases at most once: the handle is zeroed after release, and an empty handle is skipped.
 	/// </summary>
 	[System.Runtime.CompilerServices.SpecialName]
-	public static void Release(OwnedHandle* this_)
+	public static void Release(OwnedHandle* self)
 	{
-		ulong p = (ulong)this_->_handle;
+		ulong p = (ulong)self->_handle;
 		if (p != 0ul)
 		{
 		    Module1.ReleaseApiObject(p);
-		    this_->_handle = 0;
+		    self->_handle = 0;
 		}
 	}
 }
