@@ -19,12 +19,12 @@ namespace SelroLia.Dialogs
 
         #region Constructors
         public ButtonControl()
-            : this((String)null, (String)null)
+            : this(null, null)
         {
         }
 
         public ButtonControl(String id)
-           : this(id, (String)null)
+           : this(id, null)
         {
         }
 

@@ -21,10 +21,10 @@ namespace SelroLia.Dialogs
 		public SliderControl(String id, NumericInputControl inputControl) : this(id, inputControl, 1.0, 5.0)
 		{
 		}
-		public SliderControl(String id) : this(id, (NumericInputControl)null, 1.0, 5.0)
+		public SliderControl(String id) : this(id, null, 1.0, 5.0)
 		{
 		}
-		public SliderControl() : this(null, (NumericInputControl)null, 1.0, 5.0)
+		public SliderControl() : this(null, null, 1.0, 5.0)
 		{
 		}
 

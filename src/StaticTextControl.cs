@@ -36,8 +36,7 @@ namespace SelroLia.Dialogs
 					NativeApi.StaticTextControl* control = (NativeApi.StaticTextControl*)GetUiObject();
 					// The managed enum is converted through Module1 rather than by a cast, so the
 					// two enums may have different values.
-					NativeApi.ControlHorizontalAlignment controlHorizontalAlignment = Module1.ConvertHorizontalAlignmentToNative(value);
-					Module1.StaticTextControlSetTextAlignment(control, controlHorizontalAlignment);
+					Module1.StaticTextControlSetTextAlignment(control, Module1.ConvertHorizontalAlignmentToNative(value));
 					KeepAlive();
 				}
 			}

@@ -86,8 +86,7 @@ namespace SelroLia.Dialogs
 				CheckState checkState;
 				if (value.HasValue)
 				{
-					bool valueEx = value.GetValueOrDefault();
-					checkState = valueEx ? CheckState.Checked : CheckState.Unchecked;
+					checkState = value.GetValueOrDefault() ? CheckState.Checked : CheckState.Unchecked;
 				}
 				else
 					checkState = CheckState.Indeterminate;

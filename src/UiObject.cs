@@ -56,10 +56,9 @@ namespace SelroLia.Dialogs
                     {
                         next._prev = _prev;
                     }
-                    ApiObject* last = _uiObject;
                     // If this was the tail, the tail moves back to the previous entry so
                     // DisposeAll keeps making progress.
-                    if (_last == last)
+                    if (_last == _uiObject)
                     {
                         _last = _prev;
                     }

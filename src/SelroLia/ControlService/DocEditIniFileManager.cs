@@ -25,7 +25,6 @@ namespace SelroLia.ControlService
 		internal unsafe static List<MenuItem> GetValuesListBuffer()
 		{
 			CMenuItemArray* pArrayBuff = Module1.dzp();
-			new List<MenuItem>();
 			// The result is built from the native buffer by cdr.
 			return Module1.cdr(pArrayBuff);
 		}
