@@ -27,7 +27,7 @@ namespace SelroLia.Dialogs
 
 		void SetToolButtonEnabled(int pos, [MarshalAs(UnmanagedType.U1)] bool enabled);
 
-		void SetToolButtonAppearPressed(int pos, [MarshalAs(UnmanagedType.U1)] bool enabled);
+		void SetToolButtonAppearPressed(int pos, [MarshalAs(UnmanagedType.U1)] bool pressed);
 
 		void SubscribeToolButtonClick(ToolButton button);
 	}
