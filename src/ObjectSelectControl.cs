@@ -226,9 +226,9 @@ namespace SelroLia.Dialogs
             KeepAlive();
         }
 
-        unsafe void IToolButtonHost.SetToolButtonAppearPressed(int pos, bool enabled)
+        unsafe void IToolButtonHost.SetToolButtonAppearPressed(int pos, bool pressed)
         {
-            Module1.ObjectSelectControl_SetButtonAppearPressed(UiControl(), pos, enabled);
+            Module1.ObjectSelectControl_SetButtonAppearPressed(UiControl(), pos, pressed);
             KeepAlive();
         }
 

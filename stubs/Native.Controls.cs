@@ -1,4 +1,4 @@
-// Stand-in of the CAD host's native UI toolkit (Controls natives): not the host, only enough of it for this library's jobs to run.
+// Stand-in of the CAD host's native UI toolkit (Controls natives): not the host, only enough of it for this library's wrappers to run.
 using System;
 using System.Collections.Generic;
 using HostStandIn;

@@ -1,4 +1,4 @@
-// Stand-in of the CAD host's native UI toolkit (List natives): not the host, only enough of it for this library's jobs to run.
+// Stand-in of the CAD host's native UI toolkit (List natives): not the host, only enough of it for this library's wrappers to run.
 // A list keeps its rows as "ListRow" objects in List("Rows") (flags Selected and Expanded, Id, Parent) and each value a
 // cell holds in a role as a "ListItemState" block in the row's List("Cells") (props Column, Role); the header row's values
 // (text, width coefficient, tree column, default alignment) are such blocks in the list's List("Headers"). A list shown

@@ -1,4 +1,4 @@
-// Stand-in of the CAD host's native UI toolkit (ObjectSelect natives): not the host, only enough of it for this library's jobs to run.
+// Stand-in of the CAD host's native UI toolkit (ObjectSelect natives): not the host, only enough of it for this library's wrappers to run.
 using System;
 using System.Collections.Generic;
 using HostStandIn;
@@ -134,7 +134,7 @@ internal partial class Module1
     /// <summary>
     /// The simple filter base's match: the next object of its source (the filter's GetNextAnyObject)
     /// whose name starts with the user's text, case aside, and that its CanMatchObject accepts.
-    /// Returns 1 with the object, or 0 with null when the source has no more. The first commit
+    /// Returns Match with the object, or NoMoreMatches with null when the source has no more. Module1
     /// holds no glue for these two virtuals, so the managed filter is asked directly.
     /// </summary>
     internal static unsafe int ObjectSelectControlFilterBase_GetNextMatch(NativeApi.ObjectSelectControlFilterBase* f, ref ObjectSelectControlPlainObject result)
@@ -146,11 +146,11 @@ internal partial class Module1
             if (next.ModelObject.Name.StartsWith(text, StringComparison.OrdinalIgnoreCase) && filter.CanMatchObject(next))
             {
                 result = next;
-                return 1;
+                return (int)ObjectSelectControlGetNextMatchResult.Match;
             }
         }
         result = null;
-        return 0;
+        return (int)ObjectSelectControlGetNextMatchResult.NoMoreMatches;
     }
 
     internal static unsafe void SetFilterDocument(NativeApi.ObjectSelectControlFilterFromDoc* f, CTfw32Doc* doc, bool flushCache)

@@ -20,7 +20,7 @@ namespace SelroLia.Dialogs.Tests
         }
 
         /// <summary>A caller's model: rows of texts it keeps; it takes edits of column 1 that are not empty.</summary>
-        private sealed class Parts2 : ListControlModel
+        private sealed class TextRowsModel : ListControlModel
         {
             internal readonly List<string[]> Rows = new List<string[]> { new[] { "a", "1" }, new[] { "b", "2" }, new[] { "c", "3" } };
             public override int RowCount => Rows.Count;
@@ -314,7 +314,7 @@ namespace SelroLia.Dialogs.Tests
             GC.Collect();
             GC.WaitForPendingFinalizers();
             int before = Toolkit.LiveCount;
-            var model = new Parts2();
+            var model = new TextRowsModel();
             using (var list = new ListControl("model"))
             {
                 list.Model = model;
