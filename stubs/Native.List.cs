@@ -573,7 +573,7 @@ namespace HostStandIn
         /// <summary>Opens the editor on a cell, when the edit mode has Enabled; an open one closes first.</summary>
         internal static bool BeginEdit(NativeObject list, int row, int column)
         {
-            if (((sbyte)list.Get("EditMode", default(ListControlEditMode)) & 1) == 0 || Row(list, row) == null || column < 0 || column >= list.Get("ColumnCount", 0))
+            if (((sbyte)list.Get("EditMode", default(ListControlEditMode)) & (sbyte)SelroLia.Dialogs.ListControlEditMode.Enabled) == 0 || Row(list, row) == null || column < 0 || column >= list.Get("ColumnCount", 0))
             {
                 return false;
             }
