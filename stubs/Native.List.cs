@@ -1,4 +1,4 @@
-// Stand-in of the CAD host's native UI toolkit (List natives): not the host, only enough of it for this library's jobs to run.
+// Stand-in of the CAD host's native UI toolkit (List natives): not the host, only enough of it for this library's wrappers to run.
 // A list keeps its rows as "ListRow" objects in List("Rows") (flags Selected and Expanded, Id, Parent) and each value a
 // cell holds in a role as a "ListItemState" block in the row's List("Cells") (props Column, Role); the header row's values
 // (text, width coefficient, tree column, default alignment) are such blocks in the list's List("Headers"). A list shown
@@ -573,7 +573,7 @@ namespace HostStandIn
         /// <summary>Opens the editor on a cell, when the edit mode has Enabled; an open one closes first.</summary>
         internal static bool BeginEdit(NativeObject list, int row, int column)
         {
-            if (((sbyte)list.Get("EditMode", default(ListControlEditMode)) & 1) == 0 || Row(list, row) == null || column < 0 || column >= list.Get("ColumnCount", 0))
+            if (((sbyte)list.Get("EditMode", default(ListControlEditMode)) & (sbyte)SelroLia.Dialogs.ListControlEditMode.Enabled) == 0 || Row(list, row) == null || column < 0 || column >= list.Get("ColumnCount", 0))
             {
                 return false;
             }
