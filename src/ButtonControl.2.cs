@@ -16,7 +16,7 @@ namespace SelroLia.Dialogs
 
         public unsafe event EventHandler<BaseEventArgs> Clicked
         {
-            add { AddEventHandler(ref _esClicked, value, "Clicked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esClicked, value, "Clicked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esClicked, value); }
         }
     }

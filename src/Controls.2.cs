@@ -177,61 +177,61 @@ namespace SelroLia.Dialogs
 
         public event EventHandler<BaseEventArgs> Activated
         {
-            add { AddEventHandler(ref _esActivated, value, "Activated", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esActivated, value, "Activated", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esActivated, value); }
         }
 
         public event EventHandler<BaseEventArgs> Deactivated
         {
-            add { AddEventHandler(ref _esDeactivated, value, "Deactivated", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esDeactivated, value, "Deactivated", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esDeactivated, value); }
         }
 
         public event EventHandler<ActiveChangedEventArgs> ActiveChanged
         {
-            add { AddEventHandler(ref _esActiveChanged, value, "ActiveChanged", e => new ActiveChangedEventArgs((NativeBoolEvent*)e), c => Module1.ReleaseActiveChangedStorage((PointerCellZ*)c)); }
+            add { AddEventHandler(ref _esActiveChanged, value, "ActiveChanged", e => new ActiveChangedEventArgs((NativeBoolEvent*)e), c => Module1.ReleaseActiveChangedStorage((ActiveChangedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esActiveChanged, value); }
         }
 
         public event EventHandler<BaseEventArgs> GotFocus
         {
-            add { AddEventHandler(ref _esGotFocus, value, "GotFocus", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esGotFocus, value, "GotFocus", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esGotFocus, value); }
         }
 
         public event EventHandler<BaseEventArgs> LostFocus
         {
-            add { AddEventHandler(ref _esLostFocus, value, "LostFocus", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esLostFocus, value, "LostFocus", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esLostFocus, value); }
         }
 
         public event EventHandler<FocusChangedEventArgs> FocusChanged
         {
-            add { AddEventHandler(ref _esFocusChanged, value, "FocusChanged", e => new FocusChangedEventArgs((NativeBoolEvent*)e), c => Module1.ReleaseFocusChangedStorage((PointerCellAF*)c)); }
+            add { AddEventHandler(ref _esFocusChanged, value, "FocusChanged", e => new FocusChangedEventArgs((NativeBoolEvent*)e), c => Module1.ReleaseFocusChangedStorage((FocusChangedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esFocusChanged, value); }
         }
 
         public event EventHandler<BaseEventArgs> Locked
         {
-            add { AddEventHandler(ref _esLocked, value, "Locked", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esLocked, value, "Locked", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esLocked, value); }
         }
 
         public event EventHandler<BaseEventArgs> Unlocked
         {
-            add { AddEventHandler(ref _esUnlocked, value, "Unlocked", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esUnlocked, value, "Unlocked", e => new BaseEventArgs((BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esUnlocked, value); }
         }
 
         public event EventHandler<LockedChangedEventArgs> LockedChanged
         {
-            add { AddEventHandler(ref _esLockedChanged, value, "LockedChanged", e => new LockedChangedEventArgs((NativeCheckStateEvent*)e), c => Module1.ReleaseLockedChangedStorage((PointerCellAO*)c)); }
+            add { AddEventHandler(ref _esLockedChanged, value, "LockedChanged", e => new LockedChangedEventArgs((NativeCheckStateEvent*)e), c => Module1.ReleaseLockedChangedStorage((LockedChangedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esLockedChanged, value); }
         }
 
         public event EventHandler<ContextMenuClickedEventArgs> ContextMenuClicked
         {
-            add { AddEventHandler(ref _esContextMenuClicked, value, "ContextMenuClicked", e => new ContextMenuClickedEventArgs((ControlContextMenuClickedEvent*)e), c => Module1.ReleaseContextMenuClickedStorage((PointerCellAE*)c)); }
+            add { AddEventHandler(ref _esContextMenuClicked, value, "ContextMenuClicked", e => new ContextMenuClickedEventArgs((ControlContextMenuClickedEvent*)e), c => Module1.ReleaseContextMenuClickedStorage((ContextMenuClickedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esContextMenuClicked, value); }
         }
     }

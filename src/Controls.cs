@@ -225,7 +225,7 @@ namespace SelroLia.Dialogs
             KeepAlive();
         }
 
-        internal unsafe void SubscribeInputControlBase(Subscriber_InputControlBase2* subscriberObject)
+        internal unsafe void SubscribeInputControlBase(Subscriber_InputControlBase* subscriberObject)
         {
             UiBase.BaseControl_Subscribe(UiControl(), (INotifications*)subscriberObject);
             KeepAlive();

@@ -10,35 +10,35 @@ namespace SelroLia.Dialogs
     {
         private Collection<ValueListItem> _valueList;
         private Collection<InputControlButton> _buttons;
-        private unsafe Subscriber_InputControlBase2* _buttonsSubscriber;
+        private unsafe Subscriber_InputControlBase* _buttonsSubscriber;
 
         public unsafe event EventHandler<BaseEventArgs> ChangesReverted
         {
-            add { AddEventHandler(ref _esChangesReverted, value, "ChangesReverted", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esChangesReverted, value, "ChangesReverted", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esChangesReverted, value); }
         }
 
         public unsafe event EventHandler<BaseEventArgs> ChangesApplied
         {
-            add { AddEventHandler(ref _esChangesApplied, value, "ChangesApplied", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esChangesApplied, value, "ChangesApplied", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esChangesApplied, value); }
         }
 
         /// <summary>Raised when the user presses an additional button; the value is its index.</summary>
         public unsafe event EventHandler<IntEventArgs> AdditionalButtonClicked
         {
-            add { AddEventHandler(ref _esAdditionalButtonClicked, value, "AdditionalButtonClicked", e => new IntEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ReleaseIntEventStorage((PointerCellAG*)c)); }
+            add { AddEventHandler(ref _esAdditionalButtonClicked, value, "AdditionalButtonClicked", e => new IntEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ReleaseIntEventStorage((IntEventCell*)c)); }
             remove { RemoveEventHandler(ref _esAdditionalButtonClicked, value); }
         }
 
         public unsafe event EventHandler<AutocompleteFillingEventArgs> AutocompleteFilling
         {
-            add { AddEventHandler(ref _esAutocompleteFilling, value, "AutocompleteFilling", e => new AutocompleteFillingEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseAutocompleteFillingStorage((PointerCellAA*)c)); }
+            add { AddEventHandler(ref _esAutocompleteFilling, value, "AutocompleteFilling", e => new AutocompleteFillingEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseAutocompleteFillingStorage((AutocompleteFillingEventCell*)c)); }
             remove { RemoveEventHandler(ref _esAutocompleteFilling, value); }
         }
 
         /// <summary>Hands the press of the button at the event's index to that button's Click.</summary>
-        internal void OnClickHandler(object sender, IntEventArgs e)
+        internal void OnAdditionalButtonClicked(object sender, IntEventArgs e)
         {
             GetAdditionalButton(e.Value).OnClick();
         }
@@ -51,7 +51,7 @@ namespace SelroLia.Dialogs
         {
             if (_buttonsSubscriber == null)
             {
-                _buttonsSubscriber = (Subscriber_InputControlBase2*)Module1.NewSubscriber("Subscriber_InputControlBase2");
+                _buttonsSubscriber = (Subscriber_InputControlBase*)Module1.NewSubscriber("Subscriber_InputControlBase");
                 SubscribeInputControlBase(_buttonsSubscriber);
             }
         }
@@ -338,13 +338,13 @@ namespace SelroLia.Dialogs
 
         public unsafe event EventHandler<BaseEventArgs> TextChanged
         {
-            add { AddEventHandler(ref _esTextChanged, value, "TextChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esTextChanged, value, "TextChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esTextChanged, value); }
         }
 
         public unsafe event EventHandler<BaseEventArgs> ExplodedStringChanged
         {
-            add { AddEventHandler(ref _esExplodedStringChanged, value, "ExplodedStringChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esExplodedStringChanged, value, "ExplodedStringChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esExplodedStringChanged, value); }
         }
     }
@@ -366,7 +366,7 @@ namespace SelroLia.Dialogs
 
         public unsafe event EventHandler<BaseEventArgs> FullPathChanged
         {
-            add { AddEventHandler(ref _esFullPathChanged, value, "FullPathChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+            add { AddEventHandler(ref _esFullPathChanged, value, "FullPathChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
             remove { RemoveEventHandler(ref _esFullPathChanged, value); }
         }
     }

@@ -535,7 +535,7 @@ namespace SelroLia.Dialogs
             if (!_onClickSubscribed)
             {
                 _onClickSubscribed = true;
-                AdditionalButtonClicked += OnClickHandler;
+                AdditionalButtonClicked += OnAdditionalButtonClicked;
             }
         }
 

@@ -56,31 +56,31 @@ namespace SelroLia.Dialogs
 
         public unsafe event EventHandler<ListControlSelectionChangedEventArgs> SelectionChanged
         {
-            add { AddEventHandler(ref _esSelectionChanged, value, "SelectionChanged", e => new ListControlSelectionChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseSelectionChangedStorage((PointerCellAN*)c)); }
+            add { AddEventHandler(ref _esSelectionChanged, value, "SelectionChanged", e => new ListControlSelectionChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseSelectionChangedStorage((SelectionChangedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esSelectionChanged, value); }
         }
 
         public unsafe event EventHandler<ListControlHighlightEventArgs> ItemHighlighted
         {
-            add { AddEventHandler(ref _esItemHighlighted, value, "ItemHighlighted", e => new ListControlHighlightEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseHighlightStorage((PointerCellAK*)c)); }
+            add { AddEventHandler(ref _esItemHighlighted, value, "ItemHighlighted", e => new ListControlHighlightEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseHighlightStorage((ListHighlightEventCell*)c)); }
             remove { RemoveEventHandler(ref _esItemHighlighted, value); }
         }
 
         public unsafe event EventHandler<ListControlItemExpandChangedEventArgs> ItemExpandChanged
         {
-            add { AddEventHandler(ref _esItemExpandChanged, value, "ItemExpandChanged", e => new ListControlItemExpandChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseItemExpandStorage((PointerCellAM*)c)); }
+            add { AddEventHandler(ref _esItemExpandChanged, value, "ItemExpandChanged", e => new ListControlItemExpandChangedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseItemExpandStorage((ItemExpandChangedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esItemExpandChanged, value); }
         }
 
         public unsafe event EventHandler<ListControlIconClickedEventArgs> IconClicked
         {
-            add { AddEventHandler(ref _esIconClicked, value, "IconClicked", e => new ListControlIconClickedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseIconClickStorage((PointerCellAL*)c)); }
+            add { AddEventHandler(ref _esIconClicked, value, "IconClicked", e => new ListControlIconClickedEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseIconClickStorage((IconClickedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esIconClicked, value); }
         }
 
         public unsafe event EventHandler<ListControlContextMenuOpeningEventArgs> ContextMenuOpening
         {
-            add { AddEventHandler(ref _esContextMenuOpening, value, "ContextMenuOpening", e => new ListControlContextMenuOpeningEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseContextMenuOpenStorage((PointerCellAJ*)c)); }
+            add { AddEventHandler(ref _esContextMenuOpening, value, "ContextMenuOpening", e => new ListControlContextMenuOpeningEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseContextMenuOpenStorage((ContextMenuOpeningEventCell*)c)); }
             remove { RemoveEventHandler(ref _esContextMenuOpening, value); }
         }
 
@@ -89,19 +89,19 @@ namespace SelroLia.Dialogs
         /// </summary>
         public new unsafe event EventHandler<ListControlContextMenuClickedEventArgs> ContextMenuClicked
         {
-            add { AddEventHandler(ref _esContextMenuClicked, value, "ContextMenuClicked", e => new ListControlContextMenuClickedEventArgs((NativeApi.ControlContextMenuClickedEvent*)e), c => Module1.ReleaseContextMenuClickStorage((PointerCellAI*)c)); }
+            add { AddEventHandler(ref _esContextMenuClicked, value, "ContextMenuClicked", e => new ListControlContextMenuClickedEventArgs((NativeApi.ControlContextMenuClickedEvent*)e), c => Module1.ReleaseContextMenuClickStorage((ListContextMenuClickedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esContextMenuClicked, value); }
         }
 
         public unsafe event EventHandler<ListControlCellEditEventArgs> CellEditBegin
         {
-            add { AddEventHandler(ref _esCellEditBegin, value, "CellEditBegin", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((PointerCellAH*)c)); }
+            add { AddEventHandler(ref _esCellEditBegin, value, "CellEditBegin", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((CellEditEventCell*)c)); }
             remove { RemoveEventHandler(ref _esCellEditBegin, value); }
         }
 
         public unsafe event EventHandler<ListControlCellEditEventArgs> CellEditEnd
         {
-            add { AddEventHandler(ref _esCellEditEnd, value, "CellEditEnd", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((PointerCellAH*)c)); }
+            add { AddEventHandler(ref _esCellEditEnd, value, "CellEditEnd", e => new ListControlCellEditEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseCellEditStorage((CellEditEventCell*)c)); }
             remove { RemoveEventHandler(ref _esCellEditEnd, value); }
         }
 
@@ -160,7 +160,7 @@ namespace SelroLia.Dialogs
                     if (s != null && s.handler != null)
                         s.handler(s.control, new BaseEventArgs((NativeApi.BaseEvent*)e));
                 },
-                c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c));
+                c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c));
             KeepAlive();
         }
 
@@ -183,7 +183,7 @@ namespace SelroLia.Dialogs
             if (button._standard.HasValue)
             {
                 int standard = (int)button._standard.Value;
-                Module1.ListControl_InsertStandardButton(UiControl(), pos, Module1.ResolveButtonFromState0((WordToken*)&standard));
+                Module1.ListControl_InsertStandardButton(UiControl(), pos, Module1.ResolveButtonFromState0((ListControlStandardButtonCell*)&standard));
             }
             else
             {

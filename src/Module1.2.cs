@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1
 {
-	internal static unsafe void ReleaseAutocompleteFillingStorage(SelroLia.Dialogs.PointerCellAA* cell)
+	internal static unsafe void ReleaseAutocompleteFillingStorage(SelroLia.Dialogs.AutocompleteFillingEventCell* cell)
 	{
 		// A zero cell means no handler was ever subscribed, so there is no GCHandle to free. Any
 		// non-zero value must come from GCHandle.ToIntPtr and be freed exactly once.
@@ -46,9 +46,9 @@ internal partial class Module1
 
 	internal static unsafe SelroLia.Dialogs.ValueChangedHandle* AsValueChangedHandle(SelroLia.Dialogs.ValueChangedHandle* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAA* AsAutocompleteFillingHandle(SelroLia.Dialogs.PointerCellAA* value) => value;
+	internal static unsafe SelroLia.Dialogs.AutocompleteFillingEventCell* AsAutocompleteFillingHandle(SelroLia.Dialogs.AutocompleteFillingEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAG* AsNativeRefHandle(SelroLia.Dialogs.PointerCellAG* value) => value;
+	internal static unsafe SelroLia.Dialogs.IntEventCell* AsNativeRefHandle(SelroLia.Dialogs.IntEventCell* value) => value;
 
 	/// <summary>
 	/// Ownership move. The source is nulled before the target is written, so only one slot ever
@@ -106,7 +106,7 @@ internal partial class Module1
 
 	internal static unsafe std.ImageHandleBase* AsImageHandleBase(std.ImageHandleBase* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAG* MoveNativeRefHandle(SelroLia.Dialogs.PointerCellAG* target, SelroLia.Dialogs.PointerCellAG* source)
+	internal static unsafe SelroLia.Dialogs.IntEventCell* MoveNativeRefHandle(SelroLia.Dialogs.IntEventCell* target, SelroLia.Dialogs.IntEventCell* source)
 	{
 		// Copies the raw pointer-sized value without interpreting it. The same move applies to
 		// every subscription handle, whatever it points to.
@@ -116,7 +116,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAA* MoveAutocompleteFillingHandle(SelroLia.Dialogs.PointerCellAA* target, SelroLia.Dialogs.PointerCellAA* source)
+	internal static unsafe SelroLia.Dialogs.AutocompleteFillingEventCell* MoveAutocompleteFillingHandle(SelroLia.Dialogs.AutocompleteFillingEventCell* target, SelroLia.Dialogs.AutocompleteFillingEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -342,10 +342,10 @@ internal partial class Module1
 	/// Paste, Cut, Clear, Search, Filter, Settings, Refresh, ExpandAll, CollapseAll. Adding a
 	/// button means inserting a link and moving the final throw.
 	/// </summary>
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState0(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState0(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 0 ? NativeApi.ListControlStandardButton.Add : ResolveButtonFromState1(state);
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState1(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState1(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 1 ? NativeApi.ListControlStandardButton.Remove : ResolveButtonFromState2(state);
 
 	internal static unsafe void ReleaseListItemHandleA(NativeApi.ListItemHandleA* item)
@@ -411,7 +411,7 @@ internal partial class Module1
 
 	internal static unsafe NativeApi.Color* AsColorPointer(NativeApi.Color* value) => value;
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState2(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState2(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 2 ? NativeApi.ListControlStandardButton.Edit : ResolveButtonFromState3(state);
 
 	internal static unsafe std.PairHolderA* ConstructPairFromCheckState(std.PairHolderA* target, std.in_place_t tag, NativeApi.CheckState* value)
@@ -438,7 +438,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe void ReleaseCellEditStorage(SelroLia.Dialogs.PointerCellAH* cell)
+	internal static unsafe void ReleaseCellEditStorage(SelroLia.Dialogs.CellEditEventCell* cell)
 	{
 		// Same release sequence as ReleaseAutocompleteFillingStorage, for cell-edit subscriptions.
 		// The handlers that follow repeat it for their own event args.
@@ -472,7 +472,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseContextMenuClickStorage(SelroLia.Dialogs.PointerCellAI* cell)
+	internal static unsafe void ReleaseContextMenuClickStorage(SelroLia.Dialogs.ListContextMenuClickedEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -488,7 +488,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseContextMenuOpenStorage(SelroLia.Dialogs.PointerCellAJ* cell)
+	internal static unsafe void ReleaseContextMenuOpenStorage(SelroLia.Dialogs.ContextMenuOpeningEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -504,7 +504,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseIconClickStorage(SelroLia.Dialogs.PointerCellAL* cell)
+	internal static unsafe void ReleaseIconClickStorage(SelroLia.Dialogs.IconClickedEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -520,7 +520,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseItemExpandStorage(SelroLia.Dialogs.PointerCellAM* cell)
+	internal static unsafe void ReleaseItemExpandStorage(SelroLia.Dialogs.ItemExpandChangedEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -536,7 +536,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseSelectionChangedStorage(SelroLia.Dialogs.PointerCellAN* cell)
+	internal static unsafe void ReleaseSelectionChangedStorage(SelroLia.Dialogs.SelectionChangedEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -552,7 +552,7 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe void ReleaseHighlightStorage(SelroLia.Dialogs.PointerCellAK* cell)
+	internal static unsafe void ReleaseHighlightStorage(SelroLia.Dialogs.ListHighlightEventCell* cell)
 	{
 		long handleValue = *(long*)cell;
 		if (handleValue == 0)
@@ -568,21 +568,21 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAK* AsHighlightHandle(SelroLia.Dialogs.PointerCellAK* value) => value;
+	internal static unsafe SelroLia.Dialogs.ListHighlightEventCell* AsHighlightHandle(SelroLia.Dialogs.ListHighlightEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAN* AsSelectionChangedHandle(SelroLia.Dialogs.PointerCellAN* value) => value;
+	internal static unsafe SelroLia.Dialogs.SelectionChangedEventCell* AsSelectionChangedHandle(SelroLia.Dialogs.SelectionChangedEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAM* AsItemExpandHandle(SelroLia.Dialogs.PointerCellAM* value) => value;
+	internal static unsafe SelroLia.Dialogs.ItemExpandChangedEventCell* AsItemExpandHandle(SelroLia.Dialogs.ItemExpandChangedEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAL* AsIconClickHandle(SelroLia.Dialogs.PointerCellAL* value) => value;
+	internal static unsafe SelroLia.Dialogs.IconClickedEventCell* AsIconClickHandle(SelroLia.Dialogs.IconClickedEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAJ* AsContextMenuOpenHandle(SelroLia.Dialogs.PointerCellAJ* value) => value;
+	internal static unsafe SelroLia.Dialogs.ContextMenuOpeningEventCell* AsContextMenuOpenHandle(SelroLia.Dialogs.ContextMenuOpeningEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAI* AsContextMenuClickHandle(SelroLia.Dialogs.PointerCellAI* value) => value;
+	internal static unsafe SelroLia.Dialogs.ListContextMenuClickedEventCell* AsContextMenuClickHandle(SelroLia.Dialogs.ListContextMenuClickedEventCell* value) => value;
 
 	internal static unsafe SelroLia.Dialogs.CheckStateHandle* AsCheckStateHandle(SelroLia.Dialogs.CheckStateHandle* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAH* AsCellEditHandle(SelroLia.Dialogs.PointerCellAH* value) => value;
+	internal static unsafe SelroLia.Dialogs.CellEditEventCell* AsCellEditHandle(SelroLia.Dialogs.CellEditEventCell* value) => value;
 
 	internal static unsafe void AssignListItemImage(NativeApi.ListItemState* state, NativeApi.Image* image)
 	{
@@ -592,7 +592,7 @@ internal partial class Module1
 		*(int*)state = 5;
 	}
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState3(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState3(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 3 ? NativeApi.ListControlStandardButton.MoveUp : ResolveButtonFromState4(state);
 
 	internal static unsafe std.OwnedPointerA* MoveFromSourceG(std.OwnedPointerA* target, std.OwnedPointerSourceG* source)
@@ -629,7 +629,7 @@ internal partial class Module1
 			DispatchListItemStateFromSecond(state, owner);
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAH* MoveCellEditHandle(SelroLia.Dialogs.PointerCellAH* target, SelroLia.Dialogs.PointerCellAH* source)
+	internal static unsafe SelroLia.Dialogs.CellEditEventCell* MoveCellEditHandle(SelroLia.Dialogs.CellEditEventCell* target, SelroLia.Dialogs.CellEditEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -645,7 +645,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAI* MoveContextMenuClickHandle(SelroLia.Dialogs.PointerCellAI* target, SelroLia.Dialogs.PointerCellAI* source)
+	internal static unsafe SelroLia.Dialogs.ListContextMenuClickedEventCell* MoveContextMenuClickHandle(SelroLia.Dialogs.ListContextMenuClickedEventCell* target, SelroLia.Dialogs.ListContextMenuClickedEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -653,7 +653,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAJ* MoveContextMenuOpenHandle(SelroLia.Dialogs.PointerCellAJ* target, SelroLia.Dialogs.PointerCellAJ* source)
+	internal static unsafe SelroLia.Dialogs.ContextMenuOpeningEventCell* MoveContextMenuOpenHandle(SelroLia.Dialogs.ContextMenuOpeningEventCell* target, SelroLia.Dialogs.ContextMenuOpeningEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -661,7 +661,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAL* MoveIconClickHandle(SelroLia.Dialogs.PointerCellAL* target, SelroLia.Dialogs.PointerCellAL* source)
+	internal static unsafe SelroLia.Dialogs.IconClickedEventCell* MoveIconClickHandle(SelroLia.Dialogs.IconClickedEventCell* target, SelroLia.Dialogs.IconClickedEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -669,7 +669,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAM* MoveItemExpandHandle(SelroLia.Dialogs.PointerCellAM* target, SelroLia.Dialogs.PointerCellAM* source)
+	internal static unsafe SelroLia.Dialogs.ItemExpandChangedEventCell* MoveItemExpandHandle(SelroLia.Dialogs.ItemExpandChangedEventCell* target, SelroLia.Dialogs.ItemExpandChangedEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -677,7 +677,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAN* MoveSelectionChangedHandle(SelroLia.Dialogs.PointerCellAN* target, SelroLia.Dialogs.PointerCellAN* source)
+	internal static unsafe SelroLia.Dialogs.SelectionChangedEventCell* MoveSelectionChangedHandle(SelroLia.Dialogs.SelectionChangedEventCell* target, SelroLia.Dialogs.SelectionChangedEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -685,7 +685,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAK* MoveHighlightHandle(SelroLia.Dialogs.PointerCellAK* target, SelroLia.Dialogs.PointerCellAK* source)
+	internal static unsafe SelroLia.Dialogs.ListHighlightEventCell* MoveHighlightHandle(SelroLia.Dialogs.ListHighlightEventCell* target, SelroLia.Dialogs.ListHighlightEventCell* source)
 	{
 		void* value = *(void**)source;
 		*(void**)source = null;
@@ -703,21 +703,21 @@ internal partial class Module1
 
 	internal static unsafe void* AsVoidVariantA(NativeApi.detail.variant.VariantValueA* value) => value;
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState4(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState4(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 4 ? NativeApi.ListControlStandardButton.MoveDown : ResolveButtonFromState5(state);
 
 	internal static unsafe void* AsVoidVariantB(NativeApi.detail.variant.VariantValueB* value) => value;
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState5(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState5(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 5 ? NativeApi.ListControlStandardButton.Copy : ResolveButtonFromState6(state);
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState6(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState6(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 6 ? NativeApi.ListControlStandardButton.Paste : ResolveButtonFromState7(state);
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState7(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState7(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 7 ? NativeApi.ListControlStandardButton.Cut : ResolveButtonFromState8(state);
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState8(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState8(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 8 ? NativeApi.ListControlStandardButton.Clear : ResolveButtonFromState9(state);
 
 	internal static unsafe void DispatchListItemStateB(NativeApi.ListItemState* state, NativeApi.ae.__l2.ButtonStateOwner* owner)
@@ -729,7 +729,7 @@ internal partial class Module1
 			DispatchListItemStateC(state, owner);
 	}
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState9(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState9(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 9 ? NativeApi.ListControlStandardButton.Search : ResolveButtonFromState10(state);
 
 	/// <summary>
@@ -759,7 +759,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState10(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState10(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 10 ? NativeApi.ListControlStandardButton.Filter : ResolveButtonFromState11(state);
 
 	internal static unsafe void ResetListItemStateB(NativeApi.ListItemState* state)
@@ -767,7 +767,7 @@ internal partial class Module1
 		*(int*)state = -1;
 	}
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState11(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState11(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 11 ? NativeApi.ListControlStandardButton.Settings : ResolveButtonFromState12(state);
 
 	/// <summary>
@@ -797,14 +797,14 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState12(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState12(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 		=> *(int*)state == 12 ? NativeApi.ListControlStandardButton.Refresh : ResolveButtonFromState13Or14(state);
 
 	/// <summary>
 	/// This is the last link of the button chain. Any value outside 0 through 14, negative ones
 	/// included, ends at the throw.
 	/// </summary>
-	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState13Or14(SelroLia.Dialogs.WordToken* state)
+	internal static unsafe NativeApi.ListControlStandardButton ResolveButtonFromState13Or14(SelroLia.Dialogs.ListControlStandardButtonCell* state)
 	{
 		int index = *(int*)state;
 		if (index == 13)
@@ -843,7 +843,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ReleaseMenuItemClickStorage(SelroLia.Dialogs.PointerCellAP* cell)
+	internal static unsafe void ReleaseMenuItemClickStorage(SelroLia.Dialogs.MenuItemClickedEventCell* cell)
 	{
 		// Same release sequence as ReleaseAutocompleteFillingStorage, for menu-bar item-click
 		// subscriptions.
@@ -861,5 +861,5 @@ internal partial class Module1
 		handle.Free();
 	}
 
-	internal static unsafe SelroLia.Dialogs.PointerCellAP* AsMenuItemClickHandle(SelroLia.Dialogs.PointerCellAP* value) => value;
+	internal static unsafe SelroLia.Dialogs.MenuItemClickedEventCell* AsMenuItemClickHandle(SelroLia.Dialogs.MenuItemClickedEventCell* value) => value;
 }

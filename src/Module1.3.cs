@@ -21,7 +21,7 @@ partial class Module1
     /// Move assignment. The old value in self is overwritten without being released, so callers
     /// must make sure self is empty or already released first.
     /// </summary>
-    internal static unsafe SelroLia.Dialogs.PointerCellAP* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAP* self, SelroLia.Dialogs.PointerCellAP* rhs)
+    internal static unsafe SelroLia.Dialogs.MenuItemClickedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.MenuItemClickedEventCell* self, SelroLia.Dialogs.MenuItemClickedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -389,7 +389,7 @@ partial class Module1
     /// nativeHandlerId and dropping the handler, so the managed delegate is no longer referenced,
     /// then frees the GCHandle.
     /// </summary>
-    internal static unsafe void ClearCreateMenuClickedEvent(SelroLia.Dialogs.PointerCellAQ* self)
+    internal static unsafe void ClearCreateMenuClickedEvent(SelroLia.Dialogs.CreateMenuClickedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -426,7 +426,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe void ClearHighlightEvent(SelroLia.Dialogs.PointerCellAR* self)
+    internal static unsafe void ClearHighlightEvent(SelroLia.Dialogs.ObjectSelectHighlightEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -472,7 +472,7 @@ partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAR* ForwardEventStorage(SelroLia.Dialogs.PointerCellAR* _Arg)
+    internal static unsafe SelroLia.Dialogs.ObjectSelectHighlightEventCell* ForwardEventStorage(SelroLia.Dialogs.ObjectSelectHighlightEventCell* _Arg)
     {
         return _Arg;
     }
@@ -480,7 +480,7 @@ partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAQ* ForwardEventStorage(SelroLia.Dialogs.PointerCellAQ* _Arg)
+    internal static unsafe SelroLia.Dialogs.CreateMenuClickedEventCell* ForwardEventStorage(SelroLia.Dialogs.CreateMenuClickedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -491,7 +491,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAQ* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAQ* self, SelroLia.Dialogs.PointerCellAQ* rhs)
+    internal static unsafe SelroLia.Dialogs.CreateMenuClickedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.CreateMenuClickedEventCell* self, SelroLia.Dialogs.CreateMenuClickedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -505,7 +505,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAR* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAR* self, SelroLia.Dialogs.PointerCellAR* rhs)
+    internal static unsafe SelroLia.Dialogs.ObjectSelectHighlightEventCell* MoveAssignEventStorage(SelroLia.Dialogs.ObjectSelectHighlightEventCell* self, SelroLia.Dialogs.ObjectSelectHighlightEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -547,7 +547,7 @@ partial class Module1
     /// Native mode is read from an int with sequential values: 0 SCM_COMBOBOX, 1 SCM_RADIOBUTTON, 2
     /// SCM_TOOLBAR, 4 SCM_WRAP_TOOLBAR, 5 SCM_WRAP_RADIOBUTTON, 3 SCM_LISTBOX.
     /// </summary>
-    internal static unsafe NativeApi.SelectControlMode GetSelectControlModeNative(SelroLia.Dialogs.WordRecord* self)
+    internal static unsafe NativeApi.SelectControlMode GetSelectControlModeNative(SelroLia.Dialogs.SelectControlModeCell* self)
     {
         if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.ComboBox)
         {
@@ -563,7 +563,7 @@ partial class Module1
         }
         return GetToolBarMode(self);
     }
-    internal static unsafe NativeApi.SelectControlMode GetRadioButtonModeNative(SelroLia.Dialogs.WordRecord* self)
+    internal static unsafe NativeApi.SelectControlMode GetRadioButtonModeNative(SelroLia.Dialogs.SelectControlModeCell* self)
     {
         if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.RadioButton)
         {
@@ -588,7 +588,7 @@ partial class Module1
         }
         return GetWrapToolBarMode(self);
     }
-    internal static unsafe NativeApi.SelectControlMode GetToolBarModeNative(SelroLia.Dialogs.WordRecord* self)
+    internal static unsafe NativeApi.SelectControlMode GetToolBarModeNative(SelroLia.Dialogs.SelectControlModeCell* self)
     {
         if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.ToolBar)
         {
@@ -596,7 +596,7 @@ partial class Module1
         }
         return GetWrapToolBarModeNative(self);
     }
-    internal static unsafe void ClearBaseEventHandler(SelroLia.Dialogs.PointerCellAC* self)
+    internal static unsafe void ClearBaseEventHandler(SelroLia.Dialogs.ModeChangedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -634,7 +634,7 @@ partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAC* ForwardEventStorage(SelroLia.Dialogs.PointerCellAC* _Arg)
+    internal static unsafe SelroLia.Dialogs.ModeChangedEventCell* ForwardEventStorage(SelroLia.Dialogs.ModeChangedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -646,7 +646,7 @@ partial class Module1
         }
         return GetWrapRadioButtonOrListBoxMode(self);
     }
-    internal static unsafe NativeApi.SelectControlMode GetWrapToolBarModeNative(SelroLia.Dialogs.WordRecord* self)
+    internal static unsafe NativeApi.SelectControlMode GetWrapToolBarModeNative(SelroLia.Dialogs.SelectControlModeCell* self)
     {
         if (*(int*)self == (int)SelroLia.Dialogs.SelectControlMode.WrapToolBar)
         {
@@ -654,7 +654,7 @@ partial class Module1
         }
         return GetWrapRadioButtonOrListBoxModeNative(self);
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAC* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAC* self, SelroLia.Dialogs.PointerCellAC* rhs)
+    internal static unsafe SelroLia.Dialogs.ModeChangedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.ModeChangedEventCell* self, SelroLia.Dialogs.ModeChangedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -686,7 +686,7 @@ partial class Module1
     /// <summary>
     /// This is the end of the native mode chain. Values outside 0 to 5 throw.
     /// </summary>
-    internal static unsafe NativeApi.SelectControlMode GetWrapRadioButtonOrListBoxModeNative(SelroLia.Dialogs.WordRecord* self)
+    internal static unsafe NativeApi.SelectControlMode GetWrapRadioButtonOrListBoxModeNative(SelroLia.Dialogs.SelectControlModeCell* self)
     {
         switch (*(int*)self)
         {
@@ -838,7 +838,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ClearCheckedChangedEvent(SelroLia.Dialogs.PointerCellAD* self)
+    internal static unsafe void ClearCheckedChangedEvent(SelroLia.Dialogs.CheckedChangedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -855,7 +855,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAD* ForwardEventStorage(SelroLia.Dialogs.PointerCellAD* _Arg)
+    internal static unsafe SelroLia.Dialogs.CheckedChangedEventCell* ForwardEventStorage(SelroLia.Dialogs.CheckedChangedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -866,7 +866,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAD* MoveAssignEventStorage(SelroLia.Dialogs.PointerCellAD* self, SelroLia.Dialogs.PointerCellAD* rhs)
+    internal static unsafe SelroLia.Dialogs.CheckedChangedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.CheckedChangedEventCell* self, SelroLia.Dialogs.CheckedChangedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -900,7 +900,7 @@ partial class Module1
     /// while GetWrapPanelOrientationNative maps 0 to Horizontal and 1 to Vertical. Both throw on
     /// any other value.
     /// </summary>
-    internal static unsafe SelroLia.Dialogs.WrapPanelControlOrientation GetWrapPanelOrientation(SelroLia.Dialogs.WordIndex* self)
+    internal static unsafe SelroLia.Dialogs.WrapPanelControlOrientation GetWrapPanelOrientation(SelroLia.Dialogs.NativeWrapPanelOrientationCell* self)
     {
         switch (*(int*)self)
         {
@@ -911,7 +911,7 @@ partial class Module1
         }
         throw new NotImplementedException("Invalid enum mapping");
     }
-    internal static unsafe NativeApi.WrapPanelControlOrientation GetWrapPanelOrientationNative(SelroLia.Dialogs.WordSlot* self)
+    internal static unsafe NativeApi.WrapPanelControlOrientation GetWrapPanelOrientationNative(SelroLia.Dialogs.WrapPanelOrientationCell* self)
     {
         switch (*(int*)self)
         {

@@ -258,7 +258,7 @@ internal partial class Module1 {
     /// object sees no handler instead of invoking a stale one. An empty slot is left alone. The
     /// slot itself is not zeroed here.
     /// </summary>
-    internal static unsafe void ReleaseBaseEventStorage(SelroLia.Dialogs.PointerCellAB* e) {
+    internal static unsafe void ReleaseBaseEventStorage(SelroLia.Dialogs.BaseEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);
@@ -273,7 +273,7 @@ internal partial class Module1 {
             gcHandle.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAB* PassThroughBaseEventStorage(SelroLia.Dialogs.PointerCellAB* _Arg) {
+    internal static unsafe SelroLia.Dialogs.BaseEventCell* PassThroughBaseEventStorage(SelroLia.Dialogs.BaseEventCell* _Arg) {
         return _Arg;
     }
     internal static unsafe std.OwnedPointerA* MoveFcPointer(std.OwnedPointerA* e, std.fb* _Right) {
@@ -282,7 +282,7 @@ internal partial class Module1 {
         *(long*)e = (long)num;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAB* MoveBaseEventStorage(SelroLia.Dialogs.PointerCellAB* e, SelroLia.Dialogs.PointerCellAB* rhs) {
+    internal static unsafe SelroLia.Dialogs.BaseEventCell* MoveBaseEventStorage(SelroLia.Dialogs.BaseEventCell* e, SelroLia.Dialogs.BaseEventCell* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
@@ -422,7 +422,7 @@ internal partial class Module1 {
     /// Explicit mapping from the raw int in the cell to the native enum. Only 0 and 1 are accepted;
     /// any other value throws NotImplementedException.
     /// </summary>
-    internal static unsafe NativeApi.ControlLockBehavior ConvertControlLockBehaviorToNative(SelroLia.Dialogs.WordHandle* e) {
+    internal static unsafe NativeApi.ControlLockBehavior ConvertControlLockBehaviorToNative(SelroLia.Dialogs.ControlLockBehaviorCell* e) {
         switch (*(int*)e) {
             case 0:
                 return NativeApi.ControlLockBehavior.Default;
@@ -494,7 +494,7 @@ internal partial class Module1 {
     /// Same teardown as ReleaseBaseEventStorage: the handler and id are cleared before Free, and an
     /// empty slot is skipped. This holds for the three storage release helpers that follow as well.
     /// </summary>
-    internal static unsafe void ReleaseContextMenuClickedStorage(SelroLia.Dialogs.PointerCellAE* e) {
+    internal static unsafe void ReleaseContextMenuClickedStorage(SelroLia.Dialogs.ContextMenuClickedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);
@@ -507,7 +507,7 @@ internal partial class Module1 {
             gcHandle.Free();
         }
     }
-    internal static unsafe void ReleaseLockedChangedStorage(SelroLia.Dialogs.PointerCellAO* e) {
+    internal static unsafe void ReleaseLockedChangedStorage(SelroLia.Dialogs.LockedChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);
@@ -520,7 +520,7 @@ internal partial class Module1 {
             gcHandle.Free();
         }
     }
-    internal static unsafe void ReleaseFocusChangedStorage(SelroLia.Dialogs.PointerCellAF* e) {
+    internal static unsafe void ReleaseFocusChangedStorage(SelroLia.Dialogs.FocusChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);
@@ -533,7 +533,7 @@ internal partial class Module1 {
             gcHandle.Free();
         }
     }
-    internal static unsafe void ReleaseActiveChangedStorage(SelroLia.Dialogs.PointerCellZ* e) {
+    internal static unsafe void ReleaseActiveChangedStorage(SelroLia.Dialogs.ActiveChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);
@@ -559,16 +559,16 @@ internal partial class Module1 {
     internal static unsafe NativeApi.IRunnable* PassThroughIRunnable(NativeApi.IRunnable* e) {
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellZ* PassThroughActiveChangedStorage(SelroLia.Dialogs.PointerCellZ* _Arg) {
+    internal static unsafe SelroLia.Dialogs.ActiveChangedEventCell* PassThroughActiveChangedStorage(SelroLia.Dialogs.ActiveChangedEventCell* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAF* PassThroughFocusChangedStorage(SelroLia.Dialogs.PointerCellAF* _Arg) {
+    internal static unsafe SelroLia.Dialogs.FocusChangedEventCell* PassThroughFocusChangedStorage(SelroLia.Dialogs.FocusChangedEventCell* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAO* PassThroughLockedChangedStorage(SelroLia.Dialogs.PointerCellAO* _Arg) {
+    internal static unsafe SelroLia.Dialogs.LockedChangedEventCell* PassThroughLockedChangedStorage(SelroLia.Dialogs.LockedChangedEventCell* _Arg) {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAE* PassThroughContextMenuClickedStorage(SelroLia.Dialogs.PointerCellAE* _Arg) {
+    internal static unsafe SelroLia.Dialogs.ContextMenuClickedEventCell* PassThroughContextMenuClickedStorage(SelroLia.Dialogs.ContextMenuClickedEventCell* _Arg) {
         return _Arg;
     }
     /// <summary>
@@ -579,25 +579,25 @@ internal partial class Module1 {
         *(long*)e = (long)_Ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAE* MoveContextMenuClickedStorage(SelroLia.Dialogs.PointerCellAE* e, SelroLia.Dialogs.PointerCellAE* rhs) {
+    internal static unsafe SelroLia.Dialogs.ContextMenuClickedEventCell* MoveContextMenuClickedStorage(SelroLia.Dialogs.ContextMenuClickedEventCell* e, SelroLia.Dialogs.ContextMenuClickedEventCell* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAO* MoveLockedChangedStorage(SelroLia.Dialogs.PointerCellAO* e, SelroLia.Dialogs.PointerCellAO* rhs) {
+    internal static unsafe SelroLia.Dialogs.LockedChangedEventCell* MoveLockedChangedStorage(SelroLia.Dialogs.LockedChangedEventCell* e, SelroLia.Dialogs.LockedChangedEventCell* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellAF* MoveFocusChangedStorage(SelroLia.Dialogs.PointerCellAF* e, SelroLia.Dialogs.PointerCellAF* rhs) {
+    internal static unsafe SelroLia.Dialogs.FocusChangedEventCell* MoveFocusChangedStorage(SelroLia.Dialogs.FocusChangedEventCell* e, SelroLia.Dialogs.FocusChangedEventCell* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
         return e;
     }
-    internal static unsafe SelroLia.Dialogs.PointerCellZ* MoveActiveChangedStorage(SelroLia.Dialogs.PointerCellZ* e, SelroLia.Dialogs.PointerCellZ* rhs) {
+    internal static unsafe SelroLia.Dialogs.ActiveChangedEventCell* MoveActiveChangedStorage(SelroLia.Dialogs.ActiveChangedEventCell* e, SelroLia.Dialogs.ActiveChangedEventCell* rhs) {
         void* ptr = *(void**)rhs;
         *(long*)rhs = 0L;
         *(long*)e = (long)ptr;
@@ -654,11 +654,11 @@ internal partial class Module1 {
     internal static unsafe void DisposeHy(SelroLia.Dialogs.PointerCellG* e) {
     }
     /// <summary>
-    /// Raw value 1 maps to Horizontal and 0 to Vertical, while ConvertGridSplitterOrientation maps
+    /// Raw value 1 maps to Horizontal and 0 to Vertical, while ConvertGridSplitterOrientationToNative maps
     /// 0 to Horizontal and 1 to Vertical. The two switches read different cell types, so each table
     /// must be kept as it is. Any other value throws.
     /// </summary>
-    internal static unsafe SelroLia.Dialogs.GridSplitterControlOrientation ConvertGridSplitterOrientationToNative(SelroLia.Dialogs.WordMarker* e) {
+    internal static unsafe SelroLia.Dialogs.GridSplitterControlOrientation ConvertGridSplitterOrientationFromNative(SelroLia.Dialogs.NativeGridSplitterOrientationCell* e) {
         switch (*(int*)e) {
             case 1:
                 return SelroLia.Dialogs.GridSplitterControlOrientation.Horizontal;
@@ -668,7 +668,7 @@ internal partial class Module1 {
                 throw new NotImplementedException("Invalid enum mapping");
         }
     }
-    internal static unsafe NativeApi.GridSplitterControlOrientation ConvertGridSplitterOrientation(SelroLia.Dialogs.WordCache* e) {
+    internal static unsafe NativeApi.GridSplitterControlOrientation ConvertGridSplitterOrientationToNative(SelroLia.Dialogs.GridSplitterOrientationCell* e) {
         switch (*(int*)e) {
             case 0:
                 return NativeApi.GridSplitterControlOrientation.Horizontal;
@@ -695,9 +695,9 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Same reversed layout as the splitter pair: 1 is Horizontal and 0 is Vertical here, while
-    /// ConvertGroupOrientation below uses the opposite order. Any other value throws.
+    /// ConvertGroupOrientationToNative below uses the opposite order. Any other value throws.
     /// </summary>
-    internal static unsafe SelroLia.Dialogs.GroupControlOrientation ConvertGroupOrientationToNative(SelroLia.Dialogs.WordCursor* e) {
+    internal static unsafe SelroLia.Dialogs.GroupControlOrientation ConvertGroupOrientationFromNative(SelroLia.Dialogs.NativeGroupOrientationCell* e) {
         switch (*(int*)e) {
             case 1:
                 return SelroLia.Dialogs.GroupControlOrientation.Horizontal;
@@ -707,7 +707,7 @@ internal partial class Module1 {
                 throw new NotImplementedException("Invalid enum mapping");
         }
     }
-    internal static unsafe NativeApi.GroupControlOrientation ConvertGroupOrientation(SelroLia.Dialogs.WordBuffer* e) {
+    internal static unsafe NativeApi.GroupControlOrientation ConvertGroupOrientationToNative(SelroLia.Dialogs.GroupOrientationCell* e) {
         switch (*(int*)e) {
             case 0:
                 return NativeApi.GroupControlOrientation.Horizontal;
@@ -766,14 +766,14 @@ internal partial class Module1 {
     /// InputControlBase. Controls without a wrapper, or whose wrapper is a different type, are
     /// skipped.
     /// </summary>
-    internal static unsafe void ForwardAdditionalButtonsAdded(SelroLia.Dialogs.Subscriber_InputControlBase2* e, NativeApi.InputControlBase* control, int pos, int count) {
+    internal static unsafe void ForwardAdditionalButtonsAdded(SelroLia.Dialogs.Subscriber_InputControlBase* e, NativeApi.InputControlBase* control, int pos, int count) {
         SelroLia.Dialogs.BaseControl baseControl = SelroLia.Dialogs.BaseControl.FromNative((NativeApi.BaseControl*)control, false);
         SelroLia.Dialogs.InputControlBase inputControlBase = baseControl as SelroLia.Dialogs.InputControlBase;
         if (inputControlBase != null) {
             inputControlBase.OnAdditionalButtonsAdded(pos, count);
         }
     }
-    internal static unsafe void ForwardAdditionalButtonsUpdated(SelroLia.Dialogs.Subscriber_InputControlBase2* e, NativeApi.InputControlBase* control, int pos, int count, NativeApi.InputControlBase.AdditionalButtonUpdateFlags flags) {
+    internal static unsafe void ForwardAdditionalButtonsUpdated(SelroLia.Dialogs.Subscriber_InputControlBase* e, NativeApi.InputControlBase* control, int pos, int count, NativeApi.InputControlBase.AdditionalButtonUpdateFlags flags) {
         SelroLia.Dialogs.BaseControl baseControl = SelroLia.Dialogs.BaseControl.FromNative((NativeApi.BaseControl*)control, false);
         SelroLia.Dialogs.InputControlBase inputControlBase = baseControl as SelroLia.Dialogs.InputControlBase;
         if (inputControlBase != null) {
@@ -781,7 +781,7 @@ internal partial class Module1 {
             inputControlBase.OnAdditionalButtonsUpdated(pos, count, (byte)flags);
         }
     }
-    internal static unsafe void ForwardAdditionalButtonsRemoved(SelroLia.Dialogs.Subscriber_InputControlBase2* e, NativeApi.InputControlBase* control, int pos, int count) {
+    internal static unsafe void ForwardAdditionalButtonsRemoved(SelroLia.Dialogs.Subscriber_InputControlBase* e, NativeApi.InputControlBase* control, int pos, int count) {
         SelroLia.Dialogs.BaseControl baseControl = SelroLia.Dialogs.BaseControl.FromNative((NativeApi.BaseControl*)control, false);
         SelroLia.Dialogs.InputControlBase inputControlBase = baseControl as SelroLia.Dialogs.InputControlBase;
         if (inputControlBase != null) {
@@ -896,7 +896,7 @@ internal partial class Module1 {
         return e;
     }
 
-    internal static unsafe void ReleaseIntEventStorage(SelroLia.Dialogs.PointerCellAG* e) {
+    internal static unsafe void ReleaseIntEventStorage(SelroLia.Dialogs.IntEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
             IntPtr voidP = new IntPtr(ptr);

@@ -260,7 +260,7 @@ namespace SelroLia.Dialogs
         /// </summary>
         public unsafe event EventHandler<ObjectSelectControlHighlightEventArgs> Highlight
         {
-            add { AddEventHandler(ref _esHighlight, value, "Highlight", e => new ObjectSelectControlHighlightEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearHighlightEvent((PointerCellAR*)c)); }
+            add { AddEventHandler(ref _esHighlight, value, "Highlight", e => new ObjectSelectControlHighlightEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearHighlightEvent((ObjectSelectHighlightEventCell*)c)); }
             remove { RemoveEventHandler(ref _esHighlight, value); }
         }
 
@@ -269,7 +269,7 @@ namespace SelroLia.Dialogs
         /// </summary>
         public unsafe event EventHandler<ObjectSelectControlCreateMenuClickedEventArgs> CreateMenuClicked
         {
-            add { AddEventHandler(ref _esCreateMenuClicked, value, "CreateMenuClicked", e => new ObjectSelectControlCreateMenuClickedEventArgs((NativeApi.ControlContextMenuClickedEvent*)e), c => Module1.ClearCreateMenuClickedEvent((PointerCellAQ*)c)); }
+            add { AddEventHandler(ref _esCreateMenuClicked, value, "CreateMenuClicked", e => new ObjectSelectControlCreateMenuClickedEventArgs((NativeApi.ControlContextMenuClickedEvent*)e), c => Module1.ClearCreateMenuClickedEvent((CreateMenuClickedEventCell*)c)); }
             remove { RemoveEventHandler(ref _esCreateMenuClicked, value); }
         }
 

@@ -43,7 +43,7 @@ namespace SelroLia.Dialogs
 
 		public unsafe event EventHandler<BaseEventArgs> ModeChanged
 		{
-			add { AddEventHandler(ref _esModeChanged, value, "ModeChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ClearBaseEventHandler((PointerCellAC*)c)); }
+			add { AddEventHandler(ref _esModeChanged, value, "ModeChanged", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ClearBaseEventHandler((ModeChangedEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esModeChanged, value); }
 		}
 

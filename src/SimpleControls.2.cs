@@ -22,25 +22,25 @@ namespace SelroLia.Dialogs
 
 		public unsafe event EventHandler<CheckedChangedEventArgs> CheckedChanged
 		{
-			add { AddEventHandler(ref _esCheckedChanged, value, "CheckedChanged", e => new CheckedChangedEventArgs((NativeApi.NativeCheckStateEvent*)e), c => Module1.ClearCheckedChangedEvent((PointerCellAD*)c)); }
+			add { AddEventHandler(ref _esCheckedChanged, value, "CheckedChanged", e => new CheckedChangedEventArgs((NativeApi.NativeCheckStateEvent*)e), c => Module1.ClearCheckedChangedEvent((CheckedChangedEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esCheckedChanged, value); }
 		}
 
 		public unsafe event EventHandler<BaseEventArgs> Checked
 		{
-			add { AddEventHandler(ref _esChecked, value, "Checked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+			add { AddEventHandler(ref _esChecked, value, "Checked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esChecked, value); }
 		}
 
 		public unsafe event EventHandler<BaseEventArgs> Unchecked
 		{
-			add { AddEventHandler(ref _esUnchecked, value, "Unchecked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+			add { AddEventHandler(ref _esUnchecked, value, "Unchecked", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esUnchecked, value); }
 		}
 
 		public unsafe event EventHandler<BaseEventArgs> Indeterminate
 		{
-			add { AddEventHandler(ref _esIndeterminate, value, "Indeterminate", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((PointerCellAB*)c)); }
+			add { AddEventHandler(ref _esIndeterminate, value, "Indeterminate", e => new BaseEventArgs((NativeApi.BaseEvent*)e), c => Module1.ReleaseBaseEventStorage((BaseEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esIndeterminate, value); }
 		}
 	}

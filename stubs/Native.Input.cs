@@ -31,19 +31,19 @@ internal partial class Module1
     internal static unsafe void InputControl_SetCurrentValueListIndex(NativeApi.InputControlBase* p0, int p1) => InputToolkit.Pick(Toolkit.Of(p0), p1);
 
     // Additional buttons: the list "AdditionalButtons" of {Id, ToolTip, IsVisible, IsEnabled, HasIcon};
-    // each change is told to the Subscriber_InputControlBase2 subscribers.
+    // each change is told to the Subscriber_InputControlBase subscribers.
     internal static unsafe int InputControl_GetAdditionalButtonCount(NativeApi.InputControlBase* p0) => Toolkit.Of(p0).List("AdditionalButtons").Count;
     internal static unsafe void InputControl_InsertAdditionalButton(NativeApi.InputControlBase* p0, int p1, string id, string toolTip, bool visible, bool enabled)
     {
         NativeObject o = Toolkit.Of(p0);
         o.List("AdditionalButtons").Insert(p1, new Dictionary<string, object> { ["Id"] = id, ["ToolTip"] = toolTip, ["IsVisible"] = visible, ["IsEnabled"] = enabled });
-        Toolkit.Notify(o, "Subscriber_InputControlBase2", s => ForwardAdditionalButtonsAdded((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
+        Toolkit.Notify(o, "Subscriber_InputControlBase", s => ForwardAdditionalButtonsAdded((SelroLia.Dialogs.Subscriber_InputControlBase*)s, p0, p1, 1));
     }
     internal static unsafe void InputControl_RemoveAdditionalButton(NativeApi.InputControlBase* p0, int p1)
     {
         NativeObject o = Toolkit.Of(p0);
         o.List("AdditionalButtons").RemoveAt(p1);
-        Toolkit.Notify(o, "Subscriber_InputControlBase2", s => ForwardAdditionalButtonsRemoved((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, p0, p1, 1));
+        Toolkit.Notify(o, "Subscriber_InputControlBase", s => ForwardAdditionalButtonsRemoved((SelroLia.Dialogs.Subscriber_InputControlBase*)s, p0, p1, 1));
     }
     internal static unsafe ATL.AtlHandle* InputControl_GetAdditionalButtonId(NativeApi.InputControlBase* p0, int p1) => NewNativeString((string)InputToolkit.Button(Toolkit.Of(p0), p1)["Id"]);
     internal static unsafe ATL.AtlHandle* InputControl_GetAdditionalButtonToolTip(NativeApi.InputControlBase* p0, int p1) => NewNativeString((string)InputToolkit.Button(Toolkit.Of(p0), p1)["ToolTip"]);
@@ -293,7 +293,7 @@ namespace HostStandIn
         internal static unsafe void SetButton(NativeObject o, int pos, string name, object value, NativeApi.InputControlBase.AdditionalButtonUpdateFlags flag)
         {
             Button(o, pos)[name] = value;
-            Toolkit.Notify(o, "Subscriber_InputControlBase2", s => Module1.ForwardAdditionalButtonsUpdated((SelroLia.Dialogs.Subscriber_InputControlBase2*)s, (NativeApi.InputControlBase*)o.Address, pos, 1, flag));
+            Toolkit.Notify(o, "Subscriber_InputControlBase", s => Module1.ForwardAdditionalButtonsUpdated((SelroLia.Dialogs.Subscriber_InputControlBase*)s, (NativeApi.InputControlBase*)o.Address, pos, 1, flag));
         }
 
         // Numbers. The value is kept as given (it may lie outside the range); ClampedValue clamps it.

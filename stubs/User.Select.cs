@@ -35,7 +35,7 @@ namespace HostStandIn
                 isAllowed |= (allowed & bit) != 0 && Module1.GetSelectControlMode((SelectControlModeNative*)&bit) == mode;
             }
             int managed = (int)mode;
-            NativeApi.SelectControlMode native = Module1.GetSelectControlModeNative((WordRecord*)&managed);
+            NativeApi.SelectControlMode native = Module1.GetSelectControlModeNative((SelectControlModeCell*)&managed);
             if (isAllowed && o.Get("Mode", NativeApi.SelectControlMode.SCM_COMBOBOX) != native)
             {
                 o.Set("Mode", native);

@@ -154,7 +154,7 @@ internal partial class Module1
 
 	internal unsafe static void InitWindowMessage()
 	{
-		bwt = RegisterWindowMessageW(bwn);
+		windowMessageId = RegisterWindowMessageW(windowMessageName);
 	}
 
 	internal unsafe static void ResetBxValue()
@@ -512,8 +512,8 @@ internal partial class Module1
 		// dxe() run once.
 		if (exitCounter != 0 && Interlocked.Exchange(ref unloadHandled, 1) == 0)
 		{
-			// ccl counts loads, and only the call that drops it to zero runs dxe().
-			bool lastReference = Interlocked.Decrement(ref ccl) == 0;
+			// moduleLoadCount counts loads, and only the call that drops it to zero runs dxe().
+			bool lastReference = Interlocked.Decrement(ref moduleLoadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -531,7 +531,7 @@ internal partial class Module1
 		{
 			// Undoes the increment made in LoadModuleOrFail, so a failed load leaves the count as
 			// it was.
-			bool lastReference = Interlocked.Decrement(ref ccl) == 0;
+			bool lastReference = Interlocked.Decrement(ref moduleLoadCount) == 0;
 			RunAppExitCallback();
 			if (lastReference)
 			{
@@ -568,7 +568,7 @@ internal partial class Module1
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal unsafe static void LoadModuleOrFail(b.LanguageSupport* self)
 	{
-		// counted records whether ccl was raised, so the rollback only undoes an increment that
+		// counted records whether moduleLoadCount was raised, so the rollback only undoes an increment that
 		// happened.
 		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
@@ -584,7 +584,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				Interlocked.Increment(ref ccl);
+				Interlocked.Increment(ref moduleLoadCount);
 				counted = true;
 			}
 			dxb(self);
@@ -779,10 +779,10 @@ internal partial class Module1
 		{
 			// 256 bytes hold 32 entries of 8-byte function pointers, which matches the size of 32.
 			IntPtr intPtr = Marshal.AllocHGlobal(256);
-			cdc = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			onExitListBegin = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			// Begin equal to end marks the new list as empty.
-			cdg = cdc;
-			cdd = 32uL;
+			onExitListEnd = onExitListBegin;
+			onExitListSize = 32uL;
 			// Returns 0 when the lock object is still missing after the increment.
 			result = 1;
 		}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell. Keep Size at 8 bytes.
+	/// Opaque 8-byte native cell, one 64-bit field wide.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAJ
+	internal struct IntEventCell
 	{
 		private long _storage;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 4-byte native value. Its layout must match the native side.
+	/// Opaque 4-byte native value. Keep Size at 4 bytes.
 	/// </summary>
-	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct WordMarker
+	[NativeCppClass]
+	internal struct NativeWrapPanelOrientationCell
 	{
 		private int _value;
 	}

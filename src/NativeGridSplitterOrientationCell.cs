@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 4-byte native value. Keep Size at 4 bytes.
+	/// Opaque 4-byte native value. Its layout must match the native side.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct WordIndex
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct NativeGridSplitterOrientationCell
 	{
 		private int _value;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native block. Its size must match native.
+	/// Opaque 8-byte native cell. Keep Size at 8 bytes.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct Subscriber_InputControlBase2
+	internal struct SelectionChangedEventCell
 	{
 		private long _storage;
 	}

@@ -8,7 +8,7 @@ namespace SelroLia.Dialogs
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct WordHandle
+	internal struct ControlLockBehaviorCell
 	{
 		private int _value;
 	}

@@ -8,7 +8,7 @@ namespace SelroLia.Dialogs
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAN
+	internal struct ContextMenuOpeningEventCell
 	{
 		private long _storage;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell held in one long field.
+	/// Opaque 8-byte native cell. Its size must match native.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct PointerCellAE
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct CellEditEventCell
 	{
 		private long _storage;
 	}

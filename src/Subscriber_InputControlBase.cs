@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell. Its size must match native.
+	/// Opaque 8-byte native block. Its size must match native.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	[NativeCppClass]
-	internal struct PointerCellAD
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	internal struct Subscriber_InputControlBase
 	{
 		private long _storage;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell. Keep Size at 8 bytes.
+	/// Opaque 8-byte native cell held in one long field.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAF
+	internal struct ListContextMenuClickedEventCell
 	{
 		private long _storage;
 	}

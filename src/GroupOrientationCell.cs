@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 4-byte native value held in one int field.
+	/// Opaque 4-byte native value. Keep it exactly 32 bits wide.
 	/// </summary>
-	[StructLayout(LayoutKind.Sequential, Size = 4)]
 	[NativeCppClass]
-	internal struct WordCursor
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	internal struct GroupOrientationCell
 	{
 		private int _value;
 	}

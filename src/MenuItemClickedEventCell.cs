@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell, one 64-bit field wide.
+	/// Opaque 8-byte native cell. Its size must match native.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAG
+	internal struct MenuItemClickedEventCell
 	{
 		private long _storage;
 	}

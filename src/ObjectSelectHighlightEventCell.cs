@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell. Its size must match native.
+	/// Opaque 8-byte native cell. Keep Size at 8 bytes.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAH
+	internal struct ObjectSelectHighlightEventCell
 	{
 		private long _storage;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell held in one long field.
+	/// Opaque 8-byte native cell, one 64-bit field wide.
 	/// </summary>
-	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAI
+	[NativeCppClass]
+	internal struct LockedChangedEventCell
 	{
 		private long _storage;
 	}

@@ -6,9 +6,9 @@ namespace SelroLia.Dialogs
 	/// <summary>
 	/// Opaque 8-byte native cell held in one long field.
 	/// </summary>
-	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAA
+	[NativeCppClass]
+	internal struct ContextMenuClickedEventCell
 	{
 		private long _storage;
 	}

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 4-byte native value. Keep it exactly 32 bits wide.
+	/// Opaque 4-byte native value held in one int field.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct WordBuffer
+	internal struct ListControlStandardButtonCell
 	{
 		private int _value;
 	}

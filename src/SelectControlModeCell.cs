@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 4-byte native value held in one int field.
+	/// Opaque 4-byte native value. Size and field width must agree.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 4)]
-	internal struct WordToken
+	internal struct SelectControlModeCell
 	{
 		private int _value;
 	}

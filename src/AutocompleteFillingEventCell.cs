@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 namespace SelroLia.Dialogs
 {
 	/// <summary>
-	/// Opaque 8-byte native cell. Its size must match native.
+	/// Opaque 8-byte native cell held in one long field.
 	/// </summary>
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct PointerCellAL
+	internal struct AutocompleteFillingEventCell
 	{
 		private long _storage;
 	}
