@@ -31,31 +31,31 @@ namespace SelroLia.Dialogs
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct EventStorageHolderPk
+	internal struct StateUpdateEventCell
 	{
 		private long _storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct EventStorageHolderPo
+	internal struct ReplaceObjectEventCell
 	{
 		private long _storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct EventStorageHolderQv
+	internal struct SelectedItemChangedEventCell
 	{
 		private long _storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct EventStorageHolderRn
+	internal struct SliderValueChangedEventCell
 	{
 		private long _storage;
 	}
 	[NativeCppClass]
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	internal struct EventStorageHolderSa
+	internal struct SelectedTabChangedEventCell
 	{
 		private long _storage;
 	}

@@ -421,11 +421,11 @@ namespace SelroLia.Dialogs.Internal
     /// <summary>
     /// A changes scope a caller opened on a list; Dispose closes it, once.
     /// </summary>
-    internal class ManChangesScope : IDisposable
+    internal class ListControlChangesScope : IDisposable
     {
         private ListControl _control;
 
-        internal unsafe ManChangesScope(ListControl control)
+        internal unsafe ListControlChangesScope(ListControl control)
         {
             _control = control;
             Module1.ListControl_BeginChanges(control.UiControl());

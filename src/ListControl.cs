@@ -248,7 +248,7 @@ namespace SelroLia.Dialogs
         {
             // The returned object ends the scope when disposed, so it must be disposed, typically
             // with a using block; until then, changes are batched by the host.
-            return new Internal.ManChangesScope(this);
+            return new Internal.ListControlChangesScope(this);
         }
 
         /// <summary>

@@ -409,7 +409,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe void ClearReplaceObjectEvent(SelroLia.Dialogs.EventStorageHolderPo* self)
+    internal static unsafe void ClearReplaceObjectEvent(SelroLia.Dialogs.ReplaceObjectEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -443,7 +443,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe void ClearStateUpdateEvent(SelroLia.Dialogs.EventStorageHolderPk* self)
+    internal static unsafe void ClearStateUpdateEvent(SelroLia.Dialogs.StateUpdateEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -468,7 +468,7 @@ partial class Module1
     {
         dls(self);
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderPk* _Arg)
+    internal static unsafe SelroLia.Dialogs.StateUpdateEventCell* ForwardEventStorage(SelroLia.Dialogs.StateUpdateEventCell* _Arg)
     {
         return _Arg;
     }
@@ -476,7 +476,7 @@ partial class Module1
     {
         return _Arg;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderPo* _Arg)
+    internal static unsafe SelroLia.Dialogs.ReplaceObjectEventCell* ForwardEventStorage(SelroLia.Dialogs.ReplaceObjectEventCell* _Arg)
     {
         return _Arg;
     }
@@ -498,7 +498,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPo* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderPo* self, SelroLia.Dialogs.EventStorageHolderPo* rhs)
+    internal static unsafe SelroLia.Dialogs.ReplaceObjectEventCell* MoveAssignEventStorage(SelroLia.Dialogs.ReplaceObjectEventCell* self, SelroLia.Dialogs.ReplaceObjectEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -512,7 +512,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderPk* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderPk* self, SelroLia.Dialogs.EventStorageHolderPk* rhs)
+    internal static unsafe SelroLia.Dialogs.StateUpdateEventCell* MoveAssignEventStorage(SelroLia.Dialogs.StateUpdateEventCell* self, SelroLia.Dialogs.StateUpdateEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -613,7 +613,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe void ClearItemChangedEventHandler(SelroLia.Dialogs.EventStorageHolderQv* self)
+    internal static unsafe void ClearItemChangedEventHandler(SelroLia.Dialogs.SelectedItemChangedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -630,7 +630,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderQv* _Arg)
+    internal static unsafe SelroLia.Dialogs.SelectedItemChangedEventCell* ForwardEventStorage(SelroLia.Dialogs.SelectedItemChangedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -661,7 +661,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderQv* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderQv* self, SelroLia.Dialogs.EventStorageHolderQv* rhs)
+    internal static unsafe SelroLia.Dialogs.SelectedItemChangedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.SelectedItemChangedEventCell* self, SelroLia.Dialogs.SelectedItemChangedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -725,7 +725,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ClearSliderValueChangedEvent(SelroLia.Dialogs.EventStorageHolderRn* self)
+    internal static unsafe void ClearSliderValueChangedEvent(SelroLia.Dialogs.SliderValueChangedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -742,7 +742,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderRn* _Arg)
+    internal static unsafe SelroLia.Dialogs.SliderValueChangedEventCell* ForwardEventStorage(SelroLia.Dialogs.SliderValueChangedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -753,7 +753,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderRn* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderRn* self, SelroLia.Dialogs.EventStorageHolderRn* rhs)
+    internal static unsafe SelroLia.Dialogs.SliderValueChangedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.SliderValueChangedEventCell* self, SelroLia.Dialogs.SliderValueChangedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;
@@ -791,7 +791,7 @@ partial class Module1
             *(void**)self = (void*)0;
         }
     }
-    internal static unsafe void ClearTabSelectedTabChangedEvent(SelroLia.Dialogs.EventStorageHolderSa* self)
+    internal static unsafe void ClearTabSelectedTabChangedEvent(SelroLia.Dialogs.SelectedTabChangedEventCell* self)
     {
         nint handle = (nint)(ulong)*(void**)self;
         GCHandle target;
@@ -808,7 +808,7 @@ partial class Module1
             target.Free();
         }
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* ForwardEventStorage(SelroLia.Dialogs.EventStorageHolderSa* _Arg)
+    internal static unsafe SelroLia.Dialogs.SelectedTabChangedEventCell* ForwardEventStorage(SelroLia.Dialogs.SelectedTabChangedEventCell* _Arg)
     {
         return _Arg;
     }
@@ -819,7 +819,7 @@ partial class Module1
         *(void**)self = moved;
         return self;
     }
-    internal static unsafe SelroLia.Dialogs.EventStorageHolderSa* MoveAssignEventStorage(SelroLia.Dialogs.EventStorageHolderSa* self, SelroLia.Dialogs.EventStorageHolderSa* rhs)
+    internal static unsafe SelroLia.Dialogs.SelectedTabChangedEventCell* MoveAssignEventStorage(SelroLia.Dialogs.SelectedTabChangedEventCell* self, SelroLia.Dialogs.SelectedTabChangedEventCell* rhs)
     {
         void* moved = *(void**)rhs;
         *(void**)rhs = (void*)0;

@@ -242,7 +242,7 @@ namespace SelroLia.Dialogs
         /// </summary>
         public unsafe event EventHandler<ObjectSelectControlStateUpdateEventArgs> StateUpdate
         {
-            add { AddEventHandler(ref _esStateUpdate, value, "StateUpdate", e => new ObjectSelectControlStateUpdateEventArgs((NativeApi.ObjectSelectControlStateUpdateEvent*)e), c => Module1.ClearStateUpdateEvent((EventStorageHolderPk*)c)); }
+            add { AddEventHandler(ref _esStateUpdate, value, "StateUpdate", e => new ObjectSelectControlStateUpdateEventArgs((NativeApi.ObjectSelectControlStateUpdateEvent*)e), c => Module1.ClearStateUpdateEvent((StateUpdateEventCell*)c)); }
             remove { RemoveEventHandler(ref _esStateUpdate, value); }
         }
 
@@ -251,7 +251,7 @@ namespace SelroLia.Dialogs
         /// </summary>
         public unsafe event EventHandler<ObjectSelectControlReplaceObjectEventArgs> UserReplaceObject
         {
-            add { AddEventHandler(ref _esUserReplaceObject, value, "UserReplaceObject", e => new ObjectSelectControlReplaceObjectEventArgs((NativeApi.ObjectSelectControlUserReplaceObjectEvent*)e), c => Module1.ClearReplaceObjectEvent((EventStorageHolderPo*)c)); }
+            add { AddEventHandler(ref _esUserReplaceObject, value, "UserReplaceObject", e => new ObjectSelectControlReplaceObjectEventArgs((NativeApi.ObjectSelectControlUserReplaceObjectEvent*)e), c => Module1.ClearReplaceObjectEvent((ReplaceObjectEventCell*)c)); }
             remove { RemoveEventHandler(ref _esUserReplaceObject, value); }
         }
 

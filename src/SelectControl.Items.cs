@@ -37,7 +37,7 @@ namespace SelroLia.Dialogs
 
 		public unsafe event EventHandler<SelectControlItemChangedEventArgs> SelectedItemChanged
 		{
-			add { AddEventHandler(ref _esSelectedItemChanged, value, "SelectedItemChanged", e => new SelectControlItemChangedEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearItemChangedEventHandler((EventStorageHolderQv*)c)); }
+			add { AddEventHandler(ref _esSelectedItemChanged, value, "SelectedItemChanged", e => new SelectControlItemChangedEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearItemChangedEventHandler((SelectedItemChangedEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esSelectedItemChanged, value); }
 		}
 

@@ -94,7 +94,7 @@ namespace SelroLia.Dialogs
 
 		public unsafe event EventHandler<SliderControlValueChangedEventArgs> ValueChanged
 		{
-			add { AddEventHandler(ref _esValueChanged, value, "ValueChanged", e => new SliderControlValueChangedEventArgs((NativeApi.NativeDoubleEvent*)e), c => Module1.ClearSliderValueChangedEvent((EventStorageHolderRn*)c)); }
+			add { AddEventHandler(ref _esValueChanged, value, "ValueChanged", e => new SliderControlValueChangedEventArgs((NativeApi.NativeDoubleEvent*)e), c => Module1.ClearSliderValueChangedEvent((SliderValueChangedEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esValueChanged, value); }
 		}
 	}
@@ -110,7 +110,7 @@ namespace SelroLia.Dialogs
 
 		public unsafe event EventHandler<TabControlSelectedTabChangedEventArgs> SelectedTabChanged
 		{
-			add { AddEventHandler(ref _esSelectedTabChanged, value, "SelectedTabChanged", e => new TabControlSelectedTabChangedEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearTabSelectedTabChangedEvent((EventStorageHolderSa*)c)); }
+			add { AddEventHandler(ref _esSelectedTabChanged, value, "SelectedTabChanged", e => new TabControlSelectedTabChangedEventArgs((NativeApi.NativeIntEvent*)e), c => Module1.ClearTabSelectedTabChangedEvent((SelectedTabChangedEventCell*)c)); }
 			remove { RemoveEventHandler(ref _esSelectedTabChanged, value); }
 		}
 
