@@ -83,8 +83,8 @@ internal partial class Module1 {
     /// </summary>
     [SecuritySafeCritical]
     internal static unsafe Action GetActionFromHandle(cq* e) {
-        IntPtr voidP = new IntPtr(*(void**)e);
-        GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+        IntPtr handlePointer = new IntPtr(*(void**)e);
+        GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
         return (Action)gcHandle.Target;
     }
 
@@ -95,8 +95,8 @@ internal partial class Module1 {
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe void FreeActionHandle(cq* e) {
-        IntPtr voidP = new IntPtr(*(void**)e);
-        GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+        IntPtr handlePointer = new IntPtr(*(void**)e);
+        GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
         // Free comes before the slot is cleared. Calling this again on the same, now null, slot
         // hands zero to FromIntPtr, which throws, so each slot must be freed only once.
         gcHandle.Free();
@@ -158,8 +158,8 @@ internal partial class Module1 {
     /// </summary>
     [SpecialName]
     internal static unsafe cq* CloneActionHandle(cq* e, cq* r) {
-        IntPtr voidP = new IntPtr(*(void**)r);
-        GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+        IntPtr handlePointer = new IntPtr(*(void**)r);
+        GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
         // Whatever e held before is overwritten without being freed, so e is expected to be an
         // uninitialised slot.
         IntPtr value = (IntPtr)GCHandle.Alloc(gcHandle.Target);
@@ -204,9 +204,9 @@ internal partial class Module1 {
     /// helpers below.
     /// </summary>
     internal static unsafe std.OwnedPointerA* MoveControlFactoryPointer(std.OwnedPointerA* e, std.ed* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeEe(SelroLia.Dialogs.PointerCellC* e) {
@@ -261,8 +261,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseBaseEventStorage(SelroLia.Dialogs.BaseEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.BaseEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.BaseEventArgs>)gcHandle.Target;
             // A handle can point to a null target, so the target is checked before its fields are
             // touched. The handle is freed either way.
@@ -277,9 +277,9 @@ internal partial class Module1 {
         return _Arg;
     }
     internal static unsafe std.OwnedPointerA* MoveFcPointer(std.OwnedPointerA* e, std.fb* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe SelroLia.Dialogs.BaseEventCell* MoveBaseEventStorage(SelroLia.Dialogs.BaseEventCell* e, SelroLia.Dialogs.BaseEventCell* rhs) {
@@ -317,9 +317,9 @@ internal partial class Module1 {
         }
     }
     internal static unsafe std.OwnedPointerA* MoveFhPointer(std.OwnedPointerA* e, std.fg* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeFh(SelroLia.Dialogs.PointerCellF* e) {
@@ -479,9 +479,9 @@ internal partial class Module1 {
     internal static unsafe void DisposeApiObject(NativeApi.ApiObject* e) {
     }
     internal static unsafe std.fz* MoveRunnable(std.fz* e, std.fz* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe SelroLia.Dialogs.ab.__l2.ft* PassThroughFt(SelroLia.Dialogs.ab.__l2.ft* _Arg) {
@@ -497,8 +497,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseContextMenuClickedStorage(SelroLia.Dialogs.ContextMenuClickedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.ContextMenuClickedEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.ContextMenuClickedEventArgs>)gcHandle.Target;
             if (eventStorage != null) {
                 eventStorage.nativeHandlerId = IntPtr.Zero;
@@ -510,8 +510,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseLockedChangedStorage(SelroLia.Dialogs.LockedChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.LockedChangedEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.LockedChangedEventArgs>)gcHandle.Target;
             if (eventStorage != null) {
                 eventStorage.nativeHandlerId = IntPtr.Zero;
@@ -523,8 +523,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseFocusChangedStorage(SelroLia.Dialogs.FocusChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.FocusChangedEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.FocusChangedEventArgs>)gcHandle.Target;
             if (eventStorage != null) {
                 eventStorage.nativeHandlerId = IntPtr.Zero;
@@ -536,8 +536,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseActiveChangedStorage(SelroLia.Dialogs.ActiveChangedEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.ActiveChangedEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.ActiveChangedEventArgs>)gcHandle.Target;
             if (eventStorage != null) {
                 eventStorage.nativeHandlerId = IntPtr.Zero;
@@ -621,9 +621,9 @@ internal partial class Module1 {
         DestroyHr(e);
     }
     internal static unsafe std.OwnedPointerA* MoveControlFactory(std.OwnedPointerA* e, std.OwnedPointerA* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe ulong GetHrSignature(std.hr* e) {
@@ -634,9 +634,9 @@ internal partial class Module1 {
     /// places.
     /// </summary>
     internal static unsafe void SwapControlFactory(std.OwnedPointerA* e, std.OwnedPointerA* _Right) {
-        ulong num = *(ulong*)e;
+        ulong left = *(ulong*)e;
         *(long*)e = (long)*(ulong*)_Right;
-        *(long*)_Right = (long)num;
+        *(long*)_Right = (long)left;
     }
     internal static unsafe void FreeHv(NativeApi.hv* e) {
         void* ptr = *(void**)e;
@@ -646,9 +646,9 @@ internal partial class Module1 {
         }
     }
     internal static unsafe std.OwnedPointerA* MoveHy(std.OwnedPointerA* e, std.hx* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeHy(SelroLia.Dialogs.PointerCellG* e) {
@@ -686,9 +686,9 @@ internal partial class Module1 {
         }
     }
     internal static unsafe std.OwnedPointerA* MoveIi(std.OwnedPointerA* e, std.ih* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeIi(SelroLia.Dialogs.PointerCellH* e) {
@@ -718,9 +718,9 @@ internal partial class Module1 {
         }
     }
     internal static unsafe std.OwnedPointerA* MoveIp(std.OwnedPointerA* e, std.io* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeIp(SelroLia.Dialogs.PointerCellI* e) {
@@ -733,9 +733,9 @@ internal partial class Module1 {
         }
     }
     internal static unsafe std.OwnedPointerA* MoveIt(std.OwnedPointerA* e, std.ir* _Right) {
-        ulong num = *(ulong*)_Right;
+        ulong moved = *(ulong*)_Right;
         *(long*)_Right = 0L;
-        *(long*)e = (long)num;
+        *(long*)e = (long)moved;
         return e;
     }
     internal static unsafe void DisposeIt(SelroLia.Dialogs.PointerCellJ* e) {
@@ -899,8 +899,8 @@ internal partial class Module1 {
     internal static unsafe void ReleaseIntEventStorage(SelroLia.Dialogs.IntEventCell* e) {
         void* ptr = *(void**)e;
         if (ptr != null) {
-            IntPtr voidP = new IntPtr(ptr);
-            GCHandle gcHandle = GCHandle.FromIntPtr(voidP);
+            IntPtr handlePointer = new IntPtr(ptr);
+            GCHandle gcHandle = GCHandle.FromIntPtr(handlePointer);
             SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.IntEventArgs> eventStorage = (SelroLia.Dialogs.EventStorage<SelroLia.Dialogs.IntEventArgs>)gcHandle.Target;
             if (eventStorage != null) {
                 eventStorage.nativeHandlerId = IntPtr.Zero;
