@@ -48,7 +48,7 @@ internal partial class Module1
 
 	internal static unsafe SelroLia.Dialogs.AutocompleteFillingEventCell* AsAutocompleteFillingHandle(SelroLia.Dialogs.AutocompleteFillingEventCell* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.IntEventCell* AsNativeRefHandle(SelroLia.Dialogs.IntEventCell* value) => value;
+	internal static unsafe SelroLia.Dialogs.IntEventCell* AsIntEventHandle(SelroLia.Dialogs.IntEventCell* value) => value;
 
 	/// <summary>
 	/// Ownership move. The source is nulled before the target is written, so only one slot ever
@@ -106,7 +106,7 @@ internal partial class Module1
 
 	internal static unsafe std.ImageHandleBase* AsImageHandleBase(std.ImageHandleBase* value) => value;
 
-	internal static unsafe SelroLia.Dialogs.IntEventCell* MoveNativeRefHandle(SelroLia.Dialogs.IntEventCell* target, SelroLia.Dialogs.IntEventCell* source)
+	internal static unsafe SelroLia.Dialogs.IntEventCell* MoveIntEventHandle(SelroLia.Dialogs.IntEventCell* target, SelroLia.Dialogs.IntEventCell* source)
 	{
 		// Copies the raw pointer-sized value without interpreting it. The same move applies to
 		// every subscription handle, whatever it points to.

@@ -1,4 +1,4 @@
-// Native entry points of the host's toolkit and of the C++/CLI runtime that no tested path of this library reaches: declared only.
+// Native entry points of the host's toolkit and of the C++/CLI runtime that no run of this library with the stand-in reaches: declared only.
 using System;
 using System.Collections.Generic;
 
